@@ -13,10 +13,12 @@ public class Play : IDisposable
 	public readonly List<string> Screen = new List<string>();
 	readonly string prefs = Path.GetTempFileName();
 
-	public Play(int seed = 1)
+	/// <summary>A new player; with a name, one who has answered the invitation before.</summary>
+	public Play(string playerName = null, int seed = 1)
 	{
 		File.Delete(prefs);
 		PlayerPrefs.FilePath = prefs;
+		if (playerName != null) PlayerPrefs.SetString("playerName", playerName);
 		UnityEngine.Random.InitState(seed);
 		Engine.Screen = Screen.Add;
 		Driver.Boot();
@@ -29,6 +31,11 @@ public class Play : IDisposable
 		foreach (var c in commands) Driver.Command(c);
 		return string.Join("\n", Screen.Skip(from));
 	}
+
+	/// <summary>Waits through the splash and the menu's opening.</summary>
+	public string ToMenu() { return Do("wait 19"); }
+
+	public string Look() { return Do("look"); }
 
 	/// <summary>A restart of the player on the same saved prefs.</summary>
 	public void Restart() { Driver.Boot(); }

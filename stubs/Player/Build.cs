@@ -41,7 +41,8 @@ public static class Build
 	{
 		var o = Obj(name, parent, active);
 		Add<Image>(o);
-		Add<Button>(o).onClick.AddListener(onClick);
+		var button = Add<Button>(o);
+		if (onClick != null) button.onClick.AddListener(onClick);
 		if (label != null) Label(name + "Label", o, label);
 		return o;
 	}

@@ -33,7 +33,7 @@ public static class Driver
 			case "type":
 				int space = rest.IndexOf(' ');
 				string name = space < 0 ? rest : rest.Substring(0, space);
-				var text = Find(name)?.GetComponent<Text>();
+				var text = Find(name)?.GetComponentInChildren<Text>();
 				if (text == null) Engine.Screen("no input field " + name);
 				else text.text = space < 0 ? "" : rest.Substring(space + 1);
 				break;

@@ -11,14 +11,22 @@ namespace UnityEngine.Events
 	{
 		readonly List<UnityAction> listeners = new List<UnityAction>();
 		public void AddListener(UnityAction call) { listeners.Add(call); }
-		public void Invoke() { foreach (var l in listeners.ToArray()) l(); }
+		public void Invoke()
+		{
+			foreach (var l in listeners.ToArray())
+				try { l(); } catch (System.Exception e) { Debug.LogException(e); }
+		}
 	}
 
 	public class UnityEvent<T0>
 	{
 		readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
 		public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
-		public void Invoke(T0 arg0) { foreach (var l in listeners.ToArray()) l(arg0); }
+		public void Invoke(T0 arg0)
+		{
+			foreach (var l in listeners.ToArray())
+				try { l(arg0); } catch (System.Exception e) { Debug.LogException(e); }
+		}
 	}
 }
 
