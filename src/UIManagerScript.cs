@@ -230,7 +230,7 @@ public class UIManagerScript : MonoBehaviour{
 
 			GameDataScript.HundredPartyAchievement = 1;
 
-			PlayerPrefs.SetInt("HundredPartiesAchievement", 1);
+			PlayerPrefs.SetInt("HundredPartyAchievement", 1);
 			
 			achievementUnlocked.achievementText = "100 Parties Attended";
 			AchievementObject.SetActive(true);
