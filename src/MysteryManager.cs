@@ -1,6 +1,13 @@
 using UnityEngine;
+using System.Collections;
 using System.Collections.Generic;
 
+/// <summary>
+/// Generates each game's mystery: the estate, the guests, the victim, the murderer, the weapon, the
+/// motive and the crime scene, and the testimony and clues that let the player work them out. The
+/// puzzle numbers say which kind of clue each part gets (LevelButtonScript lists the cases).
+/// Everything is placed through currentRoom, since the managers hide their children in Start.
+/// </summary>
 public class MysteryManager : MonoBehaviour {
 
 	public List<Transform> suspects;
@@ -35,6 +42,415 @@ public class MysteryManager : MonoBehaviour {
 
 	public GameObject corpse;
 
+	public GameObject UIManager;
+	public GameObject IntroObject;
+	public GameObject TutorialObject;
+	public GameObject accusationObject;
+
+	MysteryPackage mysteryPackage;
+	DialogueManager dialogueManager;
+	SpriteDictionaryScript spriteDictionaryScript;
+	TutorialScript tutorialScript;
+
+	Character victim;
+	Character murderer;
+	// The innocent suspects. In the tutorial suspect0 comes first.
+	List<Character> innocents = new List<Character>();
+	// Rooms the story may use; the tutorial keeps the Front Hall for suspect0 and the cricket bat.
+	List<string> roomNames = new List<string>();
+	// Rooms not yet given a part in the story (crime scene, alibis).
+	List<string> freeRooms;
+	string newLine;
+
+	/// <summary>
+	/// The puzzle numbers and the estate are settled here, before UIManagerScript.Start filters the
+	/// rooms by GameDataScript.EstateMap.
+	/// </summary>
+	void Awake () {
+		SuspectPuzzle = ChoosePuzzle(GameDataScript.suspectLogicPuzzle, 1);
+		WeaponPuzzle = ChoosePuzzle(GameDataScript.weaponLogicPuzzle, 1);
+		MotivePuzzle = ChoosePuzzle(GameDataScript.motiveLogicPuzzle, 1);
+		RoomPuzzle = ChoosePuzzle(GameDataScript.roomLogicPuzzle, 1);
+
+		// The tutorial always plays in the first estate.
+		GameDataScript.EstateMap = 0;
+		if (!GameDataScript.tutorial) {
+			GameDataScript.EstateMap = Random.Range(0, 3);
+		}
+		// Read by UIManagerScript for the All Estates Visited achievement.
+		PlayerPrefs.SetInt("Estate" + GameDataScript.EstateMap, 1);
+	}
+
+	/// <summary>
+	/// Builds the mystery once every object has named itself in Awake, then hands it to the
+	/// dialogue, sprites, intro and HUD.
+	/// </summary>
+	void Start () {
+		mysteryPackage = GameObject.FindGameObjectWithTag("MysteryPackage").GetComponent<MysteryPackage>();
+		dialogueManager = GetComponent<DialogueManager>();
+		spriteDictionaryScript = dialogueManager.spriteDictionary.GetComponent<SpriteDictionaryScript>();
+		tutorialScript = TutorialObject.GetComponent<TutorialScript>();
+
+		// The package's own lists are kept and changed in place, since UIManagerScript holds the
+		// same lists.
+		suspects = mysteryPackage.GetSuspects();
+		Rooms = mysteryPackage.GetRooms();
+		Weapons = mysteryPackage.GetWeapons();
+		Evidence = mysteryPackage.GetEvidence();
+		MotiveEvidence = mysteryPackage.GetMotiveEvidence();
+
+		foreach (Transform room in Rooms) {
+			Room thisRoom = room.GetComponent<Room>();
+			thisRoom.SetLocationAudio();
+			if (!GameDataScript.tutorial || thisRoom.name != "Front Hall") {
+				roomNames.Add(thisRoom.name);
+			}
+		}
+		freeRooms = new List<string>(roomNames);
+
+		ChooseCast();
+		ChooseMurder();
+		SetBody();
+		SetSuspectClues();
+		SetWeaponClues();
+		SetMotiveClues();
+
+		dialogueManager.SetStormOffDialogue();
+		dialogueManager.SetDenialText();
+		dialogueManager.SetConfessionText();
+		dialogueManager.SetMonologueText();
+
+		spriteDictionaryScript.setFootstepAudio();
+		spriteDictionaryScript.setVOAudio();
+		// Before IntroductionScript copies the corpse sprite, half a second after its Start.
+		spriteDictionaryScript.setCorpse();
+
+		IntroductionScript introScript = IntroObject.GetComponent<IntroductionScript>();
+		introScript.SetIntroductionText();
+		StartCoroutine(introScript.BeginIntro());
+		StartCoroutine(SetUpHUD());
+	}
+
+	/// <summary>
+	/// UIManagerScript takes its lists in its own Start, so the checklist and the accusation
+	/// buttons are filled one frame later.
+	/// </summary>
+	IEnumerator SetUpHUD () {
+		yield return null;
+		UIManagerScript uiManager = UIManager.GetComponent<UIManagerScript>();
+		uiManager.guestListSetup();
+		uiManager.setAccusationButtons();
+	}
+
+	/// <summary>
+	/// Called by UIManagerScript.AccuseNow: gathers the suspects and opens the accusation.
+	/// </summary>
 	public void ActivateAccusation () {
+		accusationObject.GetComponent<AccusationScript>().AccusationState();
+	}
+
+	/// <summary>
+	/// A case's setting is kept. 666 (the random game) draws one of the first `handled` values,
+	/// those the clue steps below write.
+	/// </summary>
+	int ChoosePuzzle (int setting, int handled) {
+		if (setting == 666) {
+			return Random.Range(0, handled);
+		}
+		return setting;
+	}
+
+	/// <summary>
+	/// Invites six of the characters, the victim and five suspects; the rest leave the suspects
+	/// list and never appear. Names come from the menu's customised names by portrait. In the
+	/// tutorial suspect0 is one of the five, in slot 2 clear of the maid, waiting in the Front Hall.
+	/// </summary>
+	void ChooseCast () {
+		List<Transform> cast = new List<Transform>(suspects);
+		Shuffle(cast);
+		if (GameDataScript.tutorial) {
+			Transform suspect0 = cast.Find(c => c.gameObject.name == tutorialScript.suspect0Name);
+			cast.Remove(suspect0);
+			cast.Insert(2, suspect0);
+		}
+
+		string[] customNames = {
+			GameDataScript.characterBname, GameDataScript.characterCname, GameDataScript.characterDname,
+			GameDataScript.characterHname, GameDataScript.characterMname, GameDataScript.characterPname,
+			GameDataScript.characterSname, GameDataScript.characterTname, GameDataScript.characterEname,
+			GameDataScript.characterFname, GameDataScript.characterIname, GameDataScript.characterKname,
+			GameDataScript.characterNname, GameDataScript.characterOname, GameDataScript.characterQname };
+		for (int i = 0; i < 6; i++) {
+			Character character = cast[i].GetComponent<Character>();
+			int portrait = Portrait(character);
+			if (portrait >= 0 && customNames[portrait] != null && customNames[portrait] != string.Empty) {
+				character.name = customNames[portrait];
+			}
+			// Splits the name and labels the portrait, so it must come before AssignPosition.
+			character.SetCharacterName();
+		}
+
+		victim = cast[5].GetComponent<Character>();
+		victim.SetVictimStatus(true);
+		victimName = victim.name;
+		victimPronoun = IsLady(victim) ? "she" : "he";
+		spriteDictionaryScript.victim = victim.transform;
+
+		suspects.Clear();
+		suspects.AddRange(cast.GetRange(0, 5));
+		for (int i = 0; i < suspects.Count; i++) {
+			Character character = suspects[i].GetComponent<Character>();
+			character.suspectPosition = i;
+			character.AssignPosition();
+			character.currentRoom = roomNames[Random.Range(0, roomNames.Count)];
+		}
+		if (GameDataScript.tutorial) {
+			Character suspect0 = suspects[2].GetComponent<Character>();
+			suspect0.currentRoom = "Front Hall";
+			// The maid names and recognises suspect0 by its Character name, custom or not.
+			tutorialScript.suspect0Name = suspect0.name;
+		}
+
+		// Each of the five map markers follows one suspect.
+		foreach (GameObject markerObject in GameObject.FindGameObjectsWithTag("SuspectMarker")) {
+			for (int i = 0; i < suspects.Count; i++) {
+				if (markerObject.name == "suspect0" + (i + 1) + "Dot") {
+					suspectMarker marker = markerObject.GetComponent<suspectMarker>();
+					marker.name = suspects[i].GetComponent<Character>().name;
+					marker.character = suspects[i];
+					marker.setMarkers();
+				}
+			}
+		}
+	}
+
+	/// <summary>
+	/// Picks the murderer, the weapon among the nine on the checklist, the motive among the six on
+	/// the checklist, and the crime scene. In the tutorial suspect0 is innocent and the cricket bat
+	/// is not the weapon.
+	/// </summary>
+	void ChooseMurder () {
+		int slot = Random.Range(0, 5);
+		if (GameDataScript.tutorial) {
+			slot = (2 + Random.Range(1, 5)) % 5;
+		}
+		murderer = suspects[slot].GetComponent<Character>();
+		murderer.SetMurdererStatus(true);
+		murdererName = murderer.name;
+		murdererHanded = murderer.handed;
+
+		foreach (Transform suspect in suspects) {
+			if (suspect != suspects[slot]) {
+				innocents.Add(suspect.GetComponent<Character>());
+			}
+		}
+		Shuffle(innocents);
+		if (GameDataScript.tutorial) {
+			Character suspect0 = suspects[2].GetComponent<Character>();
+			innocents.Remove(suspect0);
+			innocents.Insert(0, suspect0);
+		}
+
+		List<Transform> weapons = Weapons.GetRange(0, 9);
+		if (GameDataScript.tutorial) {
+			weapons.RemoveAll(w => w.GetComponent<Weapon>().name == "cricket bat");
+		}
+		Weapon weapon = weapons[Random.Range(0, weapons.Count)].GetComponent<Weapon>();
+		weapon.SetMurderWeaponStatus(true);
+		murderWeaponName = weapon.name;
+
+		murderMotive = mysteryPackage.GetMotives()[Random.Range(0, 6)].GetComponent<Motive>().name;
+
+		crimeSceneName = TakeRoom();
+		foreach (Transform room in Rooms) {
+			if (room.GetComponent<Room>().name == crimeSceneName) {
+				room.GetComponent<Room>().SetMurderSceneStatus(true);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Where body 1 lies, by RoomPuzzle.
+	/// </summary>
+	void SetBody () {
+		switch (RoomPuzzle) {
+		case 0:
+			// Killed where found: an empty bodyLocation means the crime scene.
+			bodyLocation = string.Empty;
+			corpse.GetComponent<BloodStains>().currentRoom = crimeSceneName;
+			break;
+		}
+	}
+
+	/// <summary>
+	/// The alibis and the clues that give the murderer away, by SuspectPuzzle.
+	/// </summary>
+	void SetSuspectClues () {
+		switch (SuspectPuzzle) {
+		case 0:
+			// Two pairs of innocents spent the evening together and vouch for each other. The
+			// murderer claims the evening with one of them, somewhere else, which that innocent's
+			// own alibi contradicts (AccusationScript explains it this way).
+			string pairRoom1 = TakeRoom();
+			string pairRoom2 = TakeRoom();
+			SetAlibi(innocents[0], innocents[1].name, pairRoom1);
+			SetAlibi(innocents[1], innocents[0].name, pairRoom1);
+			SetAlibi(innocents[2], innocents[3].name, pairRoom2);
+			SetAlibi(innocents[3], innocents[2].name, pairRoom2);
+			SetAlibi(murderer, innocents[0].name, TakeRoom());
+			if (GameDataScript.tutorial) {
+				tutorialScript.suspect0Alibi = innocents[1].name;
+			}
+
+			// Each innocent's personal item lies where they say they were; the murderer's is not
+			// found anywhere.
+			List<Transform> items = new List<Transform>(Evidence);
+			Shuffle(items);
+			foreach (Character owner in innocents) {
+				Evidence item = items.Find(i => Suits(i.GetComponent<Evidence>(), owner)).GetComponent<Evidence>();
+				item.belongsTo = owner.name;
+				item.currentRoom = owner.alibiLocation;
+				items.Remove(item.transform);
+			}
+			break;
+		}
+	}
+
+	/// <summary>
+	/// Weapon placement and testimony, by WeaponPuzzle. Testimony written here is left unwrapped:
+	/// SetRedHerringDialogue wraps every suspect's weaponTestimony.
+	/// </summary>
+	void SetWeaponClues () {
+		switch (WeaponPuzzle) {
+		case 0:
+			// Examining the murder weapon shows blood or a recent shot (ExaminationTextBox), so
+			// the nine weapons simply lie one to a room, and two guests offer red herrings.
+			List<string> rooms = new List<string>(roomNames);
+			Shuffle(rooms);
+			for (int i = 0; i < 9; i++) {
+				Weapons[i].GetComponent<Weapon>().currentRoom = rooms[i % rooms.Count];
+			}
+			if (GameDataScript.tutorial) {
+				// The maid's first lesson is the cricket bat in the Front Hall.
+				Weapons.Find(w => w.GetComponent<Weapon>().name == "cricket bat").GetComponent<Weapon>().currentRoom = "Front Hall";
+			}
+			else {
+				dialogueManager.SetRedHerringDialogue();
+			}
+			break;
+		}
+	}
+
+	/// <summary>
+	/// The clue to the motive, by MotivePuzzle.
+	/// </summary>
+	void SetMotiveClues () {
+		switch (MotivePuzzle) {
+		case 0:
+			// One innocent knows why the murderer did it; in the tutorial it is suspect0.
+			Character witness = innocents[0];
+			if (!GameDataScript.tutorial) {
+				witness = innocents[Random.Range(0, innocents.Count)];
+			}
+			string reason = string.Empty;
+			if (murderMotive == "Insanity") { reason = murdererName + " has been raving like a lunatic all weekend. Sheer insanity, if you ask me."; }
+			if (murderMotive == "Blackmail") { reason = victimName + " was blackmailing " + murdererName + ". I saw the letters myself."; }
+			if (murderMotive == "Revenge") { reason = murdererName + " swore revenge on " + victimName + " over some old wrong."; }
+			if (murderMotive == "Money") { reason = murdererName + " owed " + victimName + " a fortune. It’s always the money, isn’t it?"; }
+			if (murderMotive == "Jealousy") { reason = murdererName + " was simply green with jealousy of " + victimName + "."; }
+			if (murderMotive == "Hatred") { reason = murdererName + " hated " + victimName + ". Pure hatred, plain as day."; }
+			if (murderMotive == "Love") { reason = murdererName + " was hopelessly in love with " + victimName + ", who wouldn’t hear of it."; }
+
+			int r = Random.Range(0, 3);
+			if (r == 0) { witness.motiveTestimony = "“I oughtn’t to gossip, " + GameDataScript.playerFirstName + ", but since you ask -- " + reason + "”"; }
+			if (r == 1) { witness.motiveTestimony = "The " + witness.firstName + " leans in close and drops to a whisper. “" + reason + "”"; }
+			if (r == 2) { witness.motiveTestimony = "“A motive? Oh, there’s no mystery there. " + reason + "”"; }
+			CarriageReturn(witness.motiveTestimony, witness.motiveTestimony.Length);
+			witness.motiveTestimony = newLine;
+			witness.motiveNotebookData = witness.name + " says " + murdererName + " had a motive: " + murderMotive + ".\n\n";
+			break;
+		}
+	}
+
+	/// <summary>
+	/// Gives a suspect the alibi of an evening with partner in room, as testimony and notebook line.
+	/// The murderer's lie is told the same way as the truth.
+	/// </summary>
+	void SetAlibi (Character suspect, string partner, string room) {
+		suspect.alibi = partner;
+		suspect.alibiLocation = room;
+		int r = Random.Range(0, 3);
+		if (r == 0) { suspect.alibiTestimony = "“I spent the whole evening in the " + room + " with " + partner + ". Ask " + partner + " yourself, " + GameDataScript.playerFirstName + ".”"; }
+		if (r == 1) { suspect.alibiTestimony = "The " + suspect.firstName + " thinks for a moment. “" + partner + " and I were in the " + room + " all evening. Neither of us left it.”"; }
+		if (r == 2) { suspect.alibiTestimony = "“Me? I was with " + partner + " in the " + room + " the entire evening. We never even saw " + victimName + ".”"; }
+		CarriageReturn(suspect.alibiTestimony, suspect.alibiTestimony.Length);
+		suspect.alibiTestimony = newLine;
+		suspect.alibiNotebookData = suspect.name + " claims to have spent the evening with " + partner + " in the " + room + ".\n\n";
+	}
+
+	/// <summary>
+	/// Takes a random room, not yet part of the story, for a new part.
+	/// </summary>
+	string TakeRoom () {
+		string room = freeRooms[Random.Range(0, freeRooms.Count)];
+		freeRooms.Remove(room);
+		return room;
+	}
+
+	/// <summary>
+	/// The index of the character's portrait among the dictionary's portraits: the ladies B C D H M
+	/// P S T (0 to 7), then the gentlemen E F I K N O Q; -1 for a sprite the dictionary lacks.
+	/// </summary>
+	int Portrait (Character character) {
+		SpriteDictionaryScript s = spriteDictionaryScript;
+		Sprite[] portraits = { s.characterB, s.characterC, s.characterD, s.characterH, s.characterM, s.characterP, s.characterS, s.characterT,
+			s.characterE, s.characterF, s.characterI, s.characterK, s.characterN, s.characterO, s.characterQ };
+		for (int i = 0; i < portraits.Length; i++) {
+			if (character.sprite.sprite == portraits[i]) {
+				return i;
+			}
+		}
+		return -1;
+	}
+
+	bool IsLady (Character character) {
+		int portrait = Portrait(character);
+		return portrait >= 0 && portrait < 8;
+	}
+
+	/// <summary>
+	/// An unclaimed personal item that may belong to owner: items marked female or male go only to
+	/// a lady or a gentleman.
+	/// </summary>
+	bool Suits (Evidence item, Character owner) {
+		return item.belongsTo == string.Empty && (!item.female || IsLady(owner)) && (!item.male || !IsLady(owner));
+	}
+
+	void Shuffle<T> (List<T> list) {
+		for (int i = 0; i < list.Count; i++) {
+			T tmp = list[i];
+			int r = Random.Range(i, list.Count);
+			list[i] = list[r];
+			list[r] = tmp;
+		}
+	}
+
+	/// <summary>
+	/// Wraps testimony for the interrogation box as DialogueManager does: the first chunk is 30
+	/// characters and later chunks 25, and the last space so far in each becomes "\n". The result
+	/// is left in newLine.
+	/// </summary>
+	void CarriageReturn (string line, int length) {
+		newLine = string.Empty;
+		int chunk = 30;
+		int start = 0;
+		for (; start + chunk <= length; chunk = 25) {
+			newLine += line.Substring(start, chunk);
+			int space = newLine.LastIndexOf(" ");
+			newLine = newLine.Remove(space, 1);
+			newLine = newLine.Insert(space, "\n");
+			start += chunk;
+		}
+		newLine += line.Substring(start);
 	}
 }

@@ -158,8 +158,7 @@ public class MenuTests
 			Assert.Equal(c.button == "IntroductoryCase", GameDataScript.tutorial);
 			Assert.Equal(c.button == "RandomGame", GameDataScript.generatedMystery);
 			play.Do("wait 2");
-			Assert.Contains(Engine.Errors, e => e.Contains("'Map'"));
-			Assert.Equal("Menu", Engine.LoadedLevel);
+			Assert.Equal("Map", Engine.LoadedLevel);
 		}
 	}
 }

@@ -14,6 +14,8 @@ public static class Driver
 		Engine.Reset();
 		Engine.RegisterScene("Splash", SplashScene.Build);
 		Engine.RegisterScene("Menu", MenuScene.Build);
+		Engine.RegisterScene("Map", MapScene.Build);
+		Engine.RegisterScene("mobileMap", MapScene.Build);
 		Engine.LoadScene("Splash");
 	}
 
