@@ -107,6 +107,10 @@ public class MysteryManager : MonoBehaviour {
 			}
 		}
 		freeRooms = new List<string>(roomNames);
+		// The estate map offers only this estate's rooms.
+		foreach (roomButton button in UIManager.GetComponent<UIManagerScript>().map.GetComponentsInChildren<roomButton>()) {
+			button.gameObject.SetActive(Rooms.Contains(button.locationButton.transform));
+		}
 
 		ChooseCast();
 		ChooseMurder();
