@@ -1,6 +1,7 @@
 // Stand-in for the Unity player: registers the scenes built in code, runs frames and carries out
 // the player's commands: click, type, slide, toggle, wait, look, quit.
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -9,8 +10,15 @@ public static class Driver
 	/// <summary>Frames each command runs after it acts, as the time a click takes.</summary>
 	const int FramesPerCommand = 6;
 
+	/// <summary>Starts the player afresh: as a new process, the game's static fields hold their initial values.</summary>
 	public static void Boot()
 	{
+		foreach (var type in typeof(GameDataScript).Assembly.GetTypes().Where(t => !t.IsGenericTypeDefinition))
+		{
+			foreach (var field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+				if (!field.IsLiteral && !field.IsInitOnly) field.SetValue(null, null);
+			type.TypeInitializer?.Invoke(null, null);
+		}
 		Engine.Reset();
 		Engine.RegisterScene("Splash", SplashScene.Build);
 		Engine.RegisterScene("Menu", MenuScene.Build);
