@@ -279,6 +279,11 @@ public class MysteryManager : MonoBehaviour {
 			bodyLocation = string.Empty;
 			corpse.GetComponent<BloodStains>().currentRoom = crimeSceneName;
 			break;
+		case 1:
+			// Moved after the killing: the body lies in another room, which the intro names.
+			bodyLocation = TakeRoom();
+			corpse.GetComponent<BloodStains>().currentRoom = bodyLocation;
+			break;
 		}
 	}
 
@@ -313,7 +318,179 @@ public class MysteryManager : MonoBehaviour {
 				items.Remove(item.transform);
 			}
 			break;
+		case 1:
+			// The murderer claims to have been alone in a room where a pair of innocents spent the
+			// evening together; their items lie there.
+			string sharedRoom = TakeRoom();
+			SetPair(innocents[0], innocents[1], sharedRoom);
+			SetPair(innocents[2], innocents[3], TakeRoom());
+			foreach (Character owner in innocents) {
+				DropItem(owner, owner.alibiLocation);
+			}
+			SetAlone(murderer, sharedRoom, string.Empty);
+			break;
+		case 2:
+			paradeScenario = Random.Range(0, 3);
+			SetParade();
+			break;
+		case 3:
+			// The victim was locked in the crime scene. Three guests were alone, so only the
+			// passage, leading from the murderer's room, tells them apart.
+			SetPair(innocents[0], innocents[1], TakeRoom());
+			SetAlone(innocents[2], TakeRoom(), string.Empty);
+			SetAlone(innocents[3], TakeRoom(), string.Empty);
+			string passageRoom = TakeRoom();
+			SetAlone(murderer, passageRoom, string.Empty);
+			StartCoroutine(SetUpSecretPassage(passageRoom));
+			break;
+		case 4:
+			// Everyone was alone; each innocent's item lies where they say, the murderer's lies
+			// in the crime scene.
+			foreach (Character owner in innocents) {
+				SetAlone(owner, TakeRoom(), string.Empty);
+				DropItem(owner, owner.alibiLocation);
+			}
+			SetAlone(murderer, TakeRoom(), string.Empty);
+			DropItem(murderer, crimeSceneName);
+			break;
+		case 5:
+			// No suspect-side clue: everyone was alone, and the weapon or motive puzzle decides.
+			foreach (Character owner in innocents) {
+				SetAlone(owner, TakeRoom(), string.Empty);
+			}
+			SetAlone(murderer, TakeRoom(), string.Empty);
+			break;
+		case 6:
+			// The murderer claims the evening with innocents[0], and someone else lies to back it:
+			// 0, innocents[0] themselves; 1, an observer who heard the two next door.
+			puzzleOption = Random.Range(0, 2);
+			string claimedRoom = TakeRoom();
+			SetAlibi(murderer, innocents[0].name, claimedRoom);
+			SetAlone(innocents[3], TakeRoom(), string.Empty);
+			if (puzzleOption == 0) {
+				SetAlibi(innocents[0], murdererName, claimedRoom);
+				SetPair(innocents[1], innocents[2], TakeRoom());
+			}
+			if (puzzleOption == 1) {
+				SetPair(innocents[0], innocents[1], TakeRoom());
+				Character observer = innocents[2];
+				observer.alibi = "observer";
+				observer.alibiLocation = TakeRoom();
+				observer.alibiTestimony = "“I was in the " + observer.alibiLocation + " all evening. Through the wall I could hear " + murdererName + " and " + innocents[0].name + " talking in the " + claimedRoom + " next door.”";
+				CarriageReturn(observer.alibiTestimony, observer.alibiTestimony.Length);
+				observer.alibiTestimony = newLine;
+				observer.alibiNotebookData = observer.name + " was in the " + observer.alibiLocation + " and heard " + murdererName + " with " + innocents[0].name + " in the " + claimedRoom + ".\n\n";
+			}
+			// Each innocent's item lies where they were; the lying accomplice's lies where they
+			// really were instead.
+			foreach (Character owner in innocents) {
+				DropItem(owner, owner.alibiLocation == claimedRoom ? TakeRoom() : owner.alibiLocation);
+			}
+			break;
+		case 7:
+			// The innocents vouch for each other in pairs; the murderer has no alibi and, when
+			// asked, shows which hand they favour.
+			SetPair(innocents[0], innocents[1], TakeRoom());
+			SetPair(innocents[2], innocents[3], TakeRoom());
+			foreach (Character owner in innocents) {
+				DropItem(owner, owner.alibiLocation);
+			}
+			SetAlone(murderer, TakeRoom(), "The " + murderer.firstName + " waves the question away with the " + murdererHanded + " hand. ");
+			break;
 		}
+	}
+
+	/// <summary>
+	/// The parade: the innocents called on the victim in the crime scene one after another, each
+	/// going in as the one before came out, and the murderer came last. What each saw depends on
+	/// paradeScenario (0 the brandy bottle taken away, 1 the portrait taken from its frame, 2 the
+	/// stained evening wear); the murderer tells the scene as only the last caller saw it.
+	/// </summary>
+	void SetParade () {
+		string his = victimPronoun == "she" ? "her" : "his";
+		string[] seen = new string[5];
+		if (paradeScenario == 0) {
+			seen[0] = "We shared a brandy from the bottle that is always kept there.";
+			seen[1] = "I took the brandy bottle away with me when I left. " + victimName + " had had quite enough.";
+			seen[2] = victimName + " was nursing a glass of brandy, but the bottle was gone.";
+			seen[3] = seen[2];
+			seen[4] = victimName + " was pouring a brandy from the bottle that is always kept there.";
+		}
+		if (paradeScenario == 1) {
+			seen[0] = victimName + " sat beneath " + his + " own portrait over the mantel.";
+			seen[1] = seen[0];
+			seen[2] = seen[0];
+			seen[3] = victimName + " asked me to take " + his + " portrait out of its frame to be cleaned, so I carried it off when I left.";
+			seen[4] = victimName + " sat beneath an empty picture frame over the mantel. Odd, I thought.";
+		}
+		if (paradeScenario == 2) {
+			seen[0] = victimName + " looked immaculate in " + his + " evening wear.";
+			seen[1] = seen[0];
+			seen[2] = seen[0];
+			seen[3] = "I’m afraid I spilled my claret down " + victimName + "’s evening wear just as I left. Dreadfully clumsy of me.";
+			seen[4] = victimName + " was in a foul temper, with a great stain down the front of " + his + " evening wear.";
+		}
+		for (int i = 0; i < 5; i++) {
+			Character guest = i < 4 ? innocents[i] : murderer;
+			string when = "for a moment this evening";
+			if (i == 0) {
+				when = "before anyone else";
+			}
+			if (i > 0 && i < 4) {
+				when = "just as " + innocents[i - 1].name + " came out";
+			}
+			guest.alibiLocation = crimeSceneName;
+			guest.alibiTestimony = "“I called on " + victimName + " in the " + crimeSceneName + " " + when + ". " + seen[i] + "”";
+			CarriageReturn(guest.alibiTestimony, guest.alibiTestimony.Length);
+			guest.alibiTestimony = newLine;
+			guest.alibiNotebookData = guest.name + " called on " + victimName + " " + when + ": “" + seen[i] + "”\n\n";
+		}
+	}
+
+	/// <summary>
+	/// Leads the secret passage from room to the crime scene and shows it in that room's art. The
+	/// passage starts inactive and SecretPassageSetup needs its Start, so it is woken for a frame;
+	/// Room.OnEnable shows it again when its room is entered.
+	/// </summary>
+	IEnumerator SetUpSecretPassage (string room) {
+		Room passageRoom = Rooms.Find(r => r.GetComponent<Room>().name == room).GetComponent<Room>();
+		passageRoom.SetSecretPassage();
+		SecretPassageScript passage = passageRoom.secretPassageObject.GetComponent<SecretPassageScript>();
+		passage.passageFrom = room;
+		passage.gameObject.SetActive(true);
+		yield return null;
+		passage.SecretPassageSetup();
+		passage.gameObject.SetActive(false);
+	}
+
+	void SetPair (Character first, Character second, string room) {
+		SetAlibi(first, second.name, room);
+		SetAlibi(second, first.name, room);
+	}
+
+	/// <summary>
+	/// Gives a suspect the alibi of an evening alone in room, which nobody can confirm; before is
+	/// what the suspect does while answering, if anything.
+	/// </summary>
+	void SetAlone (Character suspect, string room, string before) {
+		suspect.alibiLocation = room;
+		int r = Random.Range(0, 3);
+		if (r == 0) { suspect.alibiTestimony = before + "“I spent the evening alone in the " + room + ". I’m afraid nobody can vouch for me, " + GameDataScript.playerFirstName + ".”"; }
+		if (r == 1) { suspect.alibiTestimony = before + "“I was in the " + room + " all evening, on my own. I saw no one.”"; }
+		if (r == 2) { suspect.alibiTestimony = before + "“I was quite alone in the " + room + " the whole evening. I never even saw " + victimName + ".”"; }
+		CarriageReturn(suspect.alibiTestimony, suspect.alibiTestimony.Length);
+		suspect.alibiTestimony = newLine;
+		suspect.alibiNotebookData = suspect.name + " claims to have spent the evening alone in the " + room + ".\n\n";
+	}
+
+	/// <summary>
+	/// Gives owner one of the unclaimed personal items that suit them, left in room.
+	/// </summary>
+	void DropItem (Character owner, string room) {
+		List<Transform> items = Evidence.FindAll(i => Suits(i.GetComponent<Evidence>(), owner));
+		Evidence item = items[Random.Range(0, items.Count)].GetComponent<Evidence>();
+		item.belongsTo = owner.name;
+		item.currentRoom = room;
 	}
 
 	/// <summary>
