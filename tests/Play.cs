@@ -18,7 +18,11 @@ public class Play : IDisposable
 	{
 		File.Delete(prefs);
 		PlayerPrefs.FilePath = prefs;
-		if (playerName != null) PlayerPrefs.SetString("playerName", playerName);
+		if (playerName != null)
+		{
+			PlayerPrefs.SetString("playerName", playerName);
+			PlayerPrefs.SetString("playerFirstName", playerName.Split(' ')[0]);
+		}
 		UnityEngine.Random.InitState(seed);
 		Engine.Screen = Screen.Add;
 		Driver.Boot();
