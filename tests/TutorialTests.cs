@@ -9,11 +9,6 @@ public class TutorialTests
 	public void TheMaidLeadsTheIntroductoryCaseToTheTutorialAchievement()
 	{
 		using var play = new Play("Lord Marple");
-		// The invitation saves the title as the first name too.
-		PlayerPrefs.SetString("playerFirstName", "Lord");
-		// A new player's difficulty, not the one an earlier test left in this process.
-		GameDataScript.masterDetDifficulty = false;
-		play.Restart();
 		// The screen after the commands, with the text boxes' line breaks undone.
 		string Do(params string[] commands) { return play.Do(commands.Append("look").ToArray()).Replace("\n", " "); }
 		// Repeats the commands until the screen shows what, as a player clicks on through the story.
