@@ -1,5 +1,6 @@
 // Stand-in for the Unity player: registers the scenes built in code, runs frames and carries out
 // the player's commands: click, type, slide, toggle, wait, look, quit.
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -57,18 +58,27 @@ public static class Driver
 
 	static GameObject Find(string name) { return Engine.Objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy); }
 
-	static bool Clickable(GameObject o)
+	static bool Clickable(GameObject o, List<GameObject> covers)
 	{
 		var button = o.GetComponent<Button>();
 		if (button != null && button.isActiveAndEnabled && button.interactable) return true;
 		var collider = o.GetComponent<Collider2D>();
+		if (o.GetComponent<SpriteRenderer>() != null && covers.Any(c => c != o)) return false;
 		return collider != null && collider.enabled && o.GetComponents<MonoBehaviour>().Any(b => b.enabled && (Engine.Handles(b, "OnMouseDown") || Engine.Handles(b, "OnMouseUp")));
+	}
+
+	/// <summary>Sprites whose enabled collider covers the screen: the sprites under them get no clicks; text boxes and UI lie above.</summary>
+	static List<GameObject> Covers()
+	{
+		return Engine.Objects.Where(c => c.activeInHierarchy && c.GetComponent<SpriteRenderer>() != null && c.GetComponent<BoxCollider2D>() is BoxCollider2D box
+			&& box.enabled && box.size.x * 100 >= Screen.width && box.size.y * 100 >= Screen.height).ToList();
 	}
 
 	/// <summary>A click on the active object of that name: its button, or the mouse down and up on its collider.</summary>
 	static void Click(string name)
 	{
-		var target = Engine.Objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy && Clickable(o));
+		var covers = Covers();
+		var target = Engine.Objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy && Clickable(o, covers));
 		if (target == null) { Engine.Screen("nothing to click named " + name); return; }
 		var button = target.GetComponent<Button>();
 		if (button != null && button.isActiveAndEnabled && button.interactable) { button.onClick.Invoke(); return; }
@@ -85,6 +95,7 @@ public static class Driver
 				if (t.enabled && t.text != "") Engine.Screen(o.name + ": " + t.text);
 		foreach (var label in Engine.GuiLabels)
 			Engine.Screen((label.Key == null ? "" : label.Key.name) + ": " + label.Value);
-		Engine.Screen("[click] " + string.Join(", ", Engine.Objects.Where(o => o.activeInHierarchy && Clickable(o)).Select(o => o.name)));
+		var covers = Covers();
+		Engine.Screen("[click] " + string.Join(", ", Engine.Objects.Where(o => o.activeInHierarchy && Clickable(o, covers)).Select(o => o.name)));
 	}
 }

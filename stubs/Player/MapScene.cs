@@ -87,6 +87,8 @@ public static class MapScene
 		var police = Sprite("Police", active: false, collider: true, art: "police");
 		var policeLabel = Obj("PoliceLabel", police);
 		var accusation = Sprite("Accusation", collider: true, art: "accusation");
+		// The overlay covers the screen: while its collider is on, the sprites under it get no clicks.
+		accusation.GetComponent<BoxCollider2D>().size = new Vector2(Screen.width / 100f, Screen.height / 100f);
 		var weaponPanel = Obj("WeaponAccusationPanel", accusation, false);
 		var motivePanel = Obj("MotiveAccusationPanel", accusation, false);
 		var recap = Sprite("Recap", active: false, collider: true, art: "recap");
