@@ -481,8 +481,8 @@ public class ClockTic : MonoBehaviour {
 			newVictimSet = true;
 		}
 
-		// clockExplained makes this prompt show only once. It waits until the maid has left, so it
-		// does not cut into her other lines.
+		// clockExplained makes this prompt show only once.
+		// It waits until the maid has left, so it does not cut into her other lines.
 		if(GameDataScript.tutorial && turnCount >= 5 && map.activeSelf && !tutorial.clockExplained && tutorial.alpha <= 0)
 		{
 			StartCoroutine(tutorial.fadeIn());
