@@ -320,7 +320,7 @@ public class ClockTic : MonoBehaviour {
 			//ugly implimentation of of the off screen sounds.
 			if(GameDataScript.EstateMap == 0)
 			{
-				if(mysteryManager.newRoom == "Parlor" || mysteryManager.newRoom == "Front Hall" || mysteryManager.newRoom == "Study" )
+				if(mysteryManager.newRoom == "Parlour" || mysteryManager.newRoom == "Front Hall" || mysteryManager.newRoom == "Study" )
 				{
 					audioManager.PlayEvent("Play_VO_Scream", rightRoomObj.gameObject);
 				}
@@ -344,7 +344,7 @@ public class ClockTic : MonoBehaviour {
 				{
 					audioManager.PlayEvent("Play_VO_Scream", centerRoomObj.gameObject);
 				}
-				if(mysteryManager.newRoom == "Trophy Room" || mysteryManager.newRoom == "Drawing Room" || mysteryManager.newRoom == "Parlor" || mysteryManager.newRoom == "Billiard Room")
+				if(mysteryManager.newRoom == "Trophy Room" || mysteryManager.newRoom == "Drawing Room" || mysteryManager.newRoom == "Parlour" || mysteryManager.newRoom == "Billiard Room")
 				{
 					audioManager.PlayEvent("Play_VO_Scream", leftRoomObj.gameObject);
 				}

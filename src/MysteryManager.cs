@@ -61,16 +61,32 @@ public class MysteryManager : MonoBehaviour {
 	// Rooms not yet given a part in the story (crime scene, alibis).
 	List<string> freeRooms;
 	string newLine;
+	// The puzzle values the clue steps below write, those the random game draws from.
+	int[] suspectPuzzles = { 0 };
+	int[] weaponPuzzles = { 0, 1, 2, 3, 5 };
+	int[] motivePuzzles = { 0, 1, 2 };
+	int[] roomPuzzles = { 0 };
 
 	/// <summary>
-	/// The puzzle numbers and the estate are settled here, before UIManagerScript.Start filters the
-	/// rooms by GameDataScript.EstateMap.
+	/// The puzzle numbers, whether more guests die, and the estate are settled here, before
+	/// UIManagerScript.Start filters the rooms by GameDataScript.EstateMap.
 	/// </summary>
 	void Awake () {
-		SuspectPuzzle = ChoosePuzzle(GameDataScript.suspectLogicPuzzle, 1);
-		WeaponPuzzle = ChoosePuzzle(GameDataScript.weaponLogicPuzzle, 1);
-		MotivePuzzle = ChoosePuzzle(GameDataScript.motiveLogicPuzzle, 1);
-		RoomPuzzle = ChoosePuzzle(GameDataScript.roomLogicPuzzle, 1);
+		SuspectPuzzle = ChoosePuzzle(GameDataScript.suspectLogicPuzzle, suspectPuzzles, s => true);
+		// The body's examination shows one clue: with the parade's or the handedness clue on it,
+		// it is not the one that tells the body was moved.
+		RoomPuzzle = ChoosePuzzle(GameDataScript.roomLogicPuzzle, roomPuzzles, r => r == 0 || (SuspectPuzzle != 2 && SuspectPuzzle != 7));
+		// Handedness comes with the weapon dropped by the body; the weapon's qualities are told by
+		// a body that tells nothing else, and a weapon dropped by the body needs it where it fell.
+		WeaponPuzzle = ChoosePuzzle(GameDataScript.weaponLogicPuzzle, weaponPuzzles, w => SuspectPuzzle == 7 ? w == 5 : (w != 2 || SuspectPuzzle != 2) && (RoomPuzzle == 0 || (w != 2 && w != 5)));
+		// SuspectPuzzle 5 has no clue of its own: the weapon's last holder or the item by the body
+		// names the murderer.
+		MotivePuzzle = ChoosePuzzle(GameDataScript.motiveLogicPuzzle, motivePuzzles, m => SuspectPuzzle != 5 || WeaponPuzzle == 3 || m == 2);
+		paradeScenario = Random.Range(0, 3);
+		puzzleOption = Random.Range(0, 2);
+		// Only in the random game, and not where the explanation of the weapon's last holder or of
+		// the item on the body replaces the lines that name the later victims.
+		multipleMurder = GameDataScript.generatedMystery && WeaponPuzzle != 3 && MotivePuzzle != 2 && Random.Range(0, 3) == 0;
 
 		// The tutorial always plays in the first estate.
 		GameDataScript.EstateMap = 0;
@@ -114,6 +130,7 @@ public class MysteryManager : MonoBehaviour {
 		SetSuspectClues();
 		SetWeaponClues();
 		SetMotiveClues();
+		ChooseLaterVictims();
 
 		dialogueManager.SetStormOffDialogue();
 		dialogueManager.SetDenialText();
@@ -150,12 +167,13 @@ public class MysteryManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// A case's setting is kept. 666 (the random game) draws one of the first `handled` values,
-	/// those the clue steps below write.
+	/// A case's setting is kept. 666 (the random game) draws one of the values that fits the
+	/// puzzles already chosen.
 	/// </summary>
-	int ChoosePuzzle (int setting, int handled) {
+	int ChoosePuzzle (int setting, int[] values, System.Predicate<int> fits) {
 		if (setting == 666) {
-			return Random.Range(0, handled);
+			List<int> choices = new List<int>(values).FindAll(fits);
+			return choices[Random.Range(0, choices.Count)];
 		}
 		return setting;
 	}
@@ -255,6 +273,7 @@ public class MysteryManager : MonoBehaviour {
 		if (GameDataScript.tutorial) {
 			weapons.RemoveAll(w => w.GetComponent<Weapon>().name == "cricket bat");
 		}
+		weapons.RemoveAll(w => !FitsWeaponPuzzle(w.GetComponent<Weapon>()));
 		Weapon weapon = weapons[Random.Range(0, weapons.Count)].GetComponent<Weapon>();
 		weapon.SetMurderWeaponStatus(true);
 		murderWeaponName = weapon.name;
@@ -338,7 +357,82 @@ public class MysteryManager : MonoBehaviour {
 				dialogueManager.SetRedHerringDialogue();
 			}
 			break;
+		case 1:
+			// The murderer took the weapon away: every other weapon is found, this one nowhere.
+			LayWeapons(string.Empty);
+			dialogueManager.SetRedHerringDialogue();
+			break;
+		case 2:
+			// Examining a weapon shows only its qualities; the body tells those of the weapon used,
+			// and two guests offer qualities of their own.
+			Weapon murderWeapon = Weapons.Find(w => w.GetComponent<Weapon>().isMurderWeapon).GetComponent<Weapon>();
+			ExaminationTextBox bodyText = corpse.GetComponent<BloodStains>().TextBox.GetComponent<ExaminationTextBox>();
+			bodyText.weaponQuality = murderWeapon.quality[0] + ", " + murderWeapon.quality[1] + " and " + murderWeapon.quality[2];
+			string testimony = "You look closely at the wounds on " + victimName + "'s body. Whatever the weapon was, it must have been " + bodyText.weaponQuality + ".";
+			CarriageReturn(testimony, testimony.Length);
+			bodyText.weaponTestimony = newLine;
+			LayWeapons(roomNames[Random.Range(0, roomNames.Count)]);
+			dialogueManager.SetRedHerringDialogue();
+			break;
+		case 3:
+			// Found by the body (the intro says so). Each guest had it in turn, the murderer last;
+			// the murderer claims to have had it first, which the first holder's story refutes.
+			LayWeapons(corpse.GetComponent<BloodStains>().currentRoom);
+			List<Character> holders = new List<Character>(innocents);
+			holders.Add(murderer);
+			for (int i = 0; i < holders.Count; i++) {
+				Character holder = holders[i];
+				string next = i < holders.Count - 1 ? holders[i + 1].name : string.Empty;
+				if (i == 0) {
+					holder.weaponTestimony = "“I found the " + murderWeaponName + " lying about early this evening, and handed it straight to " + next + ".”";
+					holder.weaponNotebookData = holder.name + " found the " + murderWeaponName + " and passed it to " + next + ".\n\n";
+				}
+				else if (holder == murderer) {
+					holder.weaponTestimony = "“Yes, I had the " + murderWeaponName + " -- but early on, before anyone else. I gave it to " + holders[0].name + ".”";
+					holder.weaponNotebookData = holder.name + " claims to have had the " + murderWeaponName + " first and given it to " + holders[0].name + ".\n\n";
+				}
+				else {
+					holder.weaponTestimony = "“" + holders[i - 1].name + " gave me the " + murderWeaponName + " this evening, and I passed it along to " + next + " soon after.”";
+					holder.weaponNotebookData = holder.name + " got the " + murderWeaponName + " from " + holders[i - 1].name + " and passed it to " + next + ".\n\n";
+				}
+				CarriageReturn(holder.weaponTestimony, holder.weaponTestimony.Length);
+				holder.weaponTestimony = newLine;
+			}
+			break;
+		case 5:
+			// Dropped at the scene on the side of the killer's hand (ExaminationTextBox says which).
+			LayWeapons(crimeSceneName);
+			dialogueManager.SetRedHerringDialogue();
+			break;
 		}
+	}
+
+	/// <summary>
+	/// Lays the nine weapons on the checklist about the house, the murder weapon in murderRoom and
+	/// the others in the other rooms; an empty murderRoom leaves the murder weapon out of the house.
+	/// </summary>
+	void LayWeapons (string murderRoom) {
+		List<string> rooms = roomNames.FindAll(r => r != murderRoom);
+		Shuffle(rooms);
+		for (int i = 0; i < 9; i++) {
+			Weapon weapon = Weapons[i].GetComponent<Weapon>();
+			weapon.currentRoom = weapon.isMurderWeapon ? murderRoom : rooms[i % rooms.Count];
+		}
+	}
+
+	/// <summary>
+	/// Whether the weapon can carry its clue. Dropped by the body (WeaponPuzzle 5) it needs a
+	/// blade, a blunt weapon or wire, the kinds ExaminationTextBox describes there; told by its
+	/// qualities (WeaponPuzzle 2) no other weapon on the checklist may share them all.
+	/// </summary>
+	bool FitsWeaponPuzzle (Weapon weapon) {
+		if (WeaponPuzzle == 5) {
+			return new List<string> { "knife", "axe", "poker", "piano wire", "candlestick", "cricket bat", "oar", "hammer" }.Contains(weapon.name);
+		}
+		if (WeaponPuzzle == 2) {
+			return Weapons.GetRange(0, 9).FindAll(w => System.Array.TrueForAll(weapon.quality, q => System.Array.IndexOf(w.GetComponent<Weapon>().quality, q) >= 0)).Count == 1;
+		}
+		return true;
 	}
 
 	/// <summary>
@@ -369,6 +463,42 @@ public class MysteryManager : MonoBehaviour {
 			witness.motiveTestimony = newLine;
 			witness.motiveNotebookData = witness.name + " says " + murdererName + " had a motive: " + murderMotive + ".\n\n";
 			break;
+		case 1:
+			// Nobody will say; the murderer's motive item is hidden somewhere in the house.
+			LeaveMotiveItem(roomNames[Random.Range(0, roomNames.Count)]);
+			break;
+		case 2:
+			// No motive in sight until the item by the body gives away murderer and motive.
+			LeaveMotiveItem(corpse.GetComponent<BloodStains>().currentRoom);
+			break;
+		}
+	}
+
+	/// <summary>
+	/// Leaves in room a motive item of the murderer's that tells the motive; the other motive items
+	/// stay out of the house. Each motive gets an item like the one its text speaks of (a letter, a
+	/// book, a keepsake): ExaminationTextBox has Love text only for the locket, ring and book1, and
+	/// Hatred text only for book2 and the letter.
+	/// </summary>
+	void LeaveMotiveItem (string room) {
+		string[] fits = { "Insanity letter", "Blackmail letter", "Revenge book1 book2", "Money book1 book2",
+			"Jealousy locket ring", "Hatred book2 letter", "Love locket ring book1" };
+		string[] names = System.Array.Find(fits, f => f.StartsWith(murderMotive + " ")).Split(' ');
+		List<Transform> items = MotiveEvidence.FindAll(i => System.Array.IndexOf(names, i.GetComponent<Evidence>().name) > 0);
+		Evidence item = items[Random.Range(0, items.Count)].GetComponent<Evidence>();
+		item.belongsTo = murdererName;
+		item.motive = murderMotive;
+		item.currentRoom = room;
+	}
+
+	/// <summary>
+	/// In a multiple murder, the two innocents ClockTic kills later in the evening.
+	/// </summary>
+	void ChooseLaterVictims () {
+		if (multipleMurder) {
+			int second = Random.Range(0, innocents.Count);
+			secondVictim = innocents[second].name;
+			thirdVictim = innocents[(second + Random.Range(1, innocents.Count)) % innocents.Count].name;
 		}
 	}
 
