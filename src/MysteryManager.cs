@@ -62,10 +62,10 @@ public class MysteryManager : MonoBehaviour {
 	List<string> freeRooms;
 	string newLine;
 	// The puzzle values the clue steps below write, those the random game draws from.
-	int[] suspectPuzzles = { 0 };
+	int[] suspectPuzzles = { 0, 1, 2, 3, 4, 5, 6, 7 };
 	int[] weaponPuzzles = { 0, 1, 2, 3, 5 };
 	int[] motivePuzzles = { 0, 1, 2 };
-	int[] roomPuzzles = { 0 };
+	int[] roomPuzzles = { 0, 1 };
 
 	/// <summary>
 	/// The puzzle numbers, whether more guests die, and the estate are settled here, before
@@ -74,8 +74,9 @@ public class MysteryManager : MonoBehaviour {
 	void Awake () {
 		SuspectPuzzle = ChoosePuzzle(GameDataScript.suspectLogicPuzzle, suspectPuzzles, s => true);
 		// The body's examination shows one clue: with the parade's or the handedness clue on it,
-		// it is not the one that tells the body was moved.
-		RoomPuzzle = ChoosePuzzle(GameDataScript.roomLogicPuzzle, roomPuzzles, r => r == 0 || (SuspectPuzzle != 2 && SuspectPuzzle != 7));
+		// it is not the one that tells the body was moved. The locked room's passage leads to
+		// where the victim lies.
+		RoomPuzzle = ChoosePuzzle(GameDataScript.roomLogicPuzzle, roomPuzzles, r => r == 0 || (SuspectPuzzle != 2 && SuspectPuzzle != 3 && SuspectPuzzle != 7));
 		// Handedness comes with the weapon dropped by the body; the weapon's qualities are told by
 		// a body that tells nothing else, and a weapon dropped by the body needs it where it fell.
 		WeaponPuzzle = ChoosePuzzle(GameDataScript.weaponLogicPuzzle, weaponPuzzles, w => SuspectPuzzle == 7 ? w == 5 : (w != 2 || SuspectPuzzle != 2) && (RoomPuzzle == 0 || (w != 2 && w != 5)));
@@ -353,7 +354,6 @@ public class MysteryManager : MonoBehaviour {
 			SetAlone(murderer, sharedRoom, string.Empty);
 			break;
 		case 2:
-			paradeScenario = Random.Range(0, 3);
 			SetParade();
 			break;
 		case 3:
@@ -386,7 +386,6 @@ public class MysteryManager : MonoBehaviour {
 		case 6:
 			// The murderer claims the evening with innocents[0], and someone else lies to back it:
 			// 0, innocents[0] themselves; 1, an observer who heard the two next door.
-			puzzleOption = Random.Range(0, 2);
 			string claimedRoom = TakeRoom();
 			SetAlibi(murderer, innocents[0].name, claimedRoom);
 			SetAlone(innocents[3], TakeRoom(), string.Empty);

@@ -92,7 +92,8 @@ public class AccusationTests
 	[Fact]
 	public void RightAccusationExplainsConfessesRecapsCountsUnlocksAndReturnsToMenu()
 	{
-		using var play = new Play("Lord Marple", 2);
+		// A random game whose puzzles are all 0: the alibi explanation.
+		using var play = new Play("Lord Marple", 248);
 		PlayerPrefs.SetInt("solvedCases", 4);
 		Open(play, "RandomGame");
 		var mm = Mystery;

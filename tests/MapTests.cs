@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The Map scene's jobs, played from the menu's Random Mystery (every puzzle value 0).</summary>
+/// <summary>The Map scene's jobs, played from the menu's Random Mystery or, for the puzzle-0 clues, Case File #8.</summary>
 public class MapTests
 {
 	static MysteryManager MM => GameObject.Find("GameManager").GetComponent<MysteryManager>();
@@ -14,10 +14,10 @@ public class MapTests
 	static string[] Clickable(string screen) => screen.Split('\n').Last(l => l.StartsWith("[click]")).Substring(8).Split(", ");
 
 	/// <summary>From the menu into a Random Mystery: the screen soon after it loads, then at the first story text.</summary>
-	static string Open(Play play, bool menu = true)
+	static string Open(Play play, bool menu = true, string caseButton = "RandomGame")
 	{
 		if (menu) play.ToMenu();
-		return play.Do("click Play", "click RandomGame", "wait 3", "look", "wait 4", "look");
+		return play.Do("click Play", "click " + caseButton, "wait 3", "look", "wait 4", "look");
 	}
 
 	/// <summary>Clicks through the story text to the estate map.</summary>
@@ -88,7 +88,7 @@ public class MapTests
 	public void QuestioningGivesTheMysterysAnswersAndNotesThem()
 	{
 		using var play = new Play("Lord Marple", 7);
-		Open(play);
+		Open(play, caseButton: "CaseFile8");
 		Begin(play);
 		var witness = MM.suspects.Select(s => s.GetComponent<Character>()).First(c => c.motiveTestimony != "");
 		Enter(play, witness.currentRoom);
@@ -117,8 +117,8 @@ public class MapTests
 	[Fact]
 	public void ExaminingGivesTheMysterysFindingsAndNotesThem()
 	{
-		using var play = new Play("Lord Marple", 11);
-		Open(play);
+		using var play = new Play("Lord Marple", 13);
+		Open(play, caseButton: "CaseFile8");
 		Begin(play);
 		var mm = MM;
 		Enter(play, mm.crimeSceneName);
@@ -221,18 +221,8 @@ public class MapTests
 			Assert.Equal(5, guests.Select(c => c.name).Distinct().Count());
 			Assert.DoesNotContain(mm.victimName, guests.Select(c => c.name));
 			Assert.Equal(9, rooms.Count);
-			Assert.Equal(mm.crimeSceneName, mm.corpse.GetComponent<BloodStains>().currentRoom);
-			var murderer = guests.Single(c => c.isMurderer);
-			var partner = guests.Single(c => c.name == murderer.alibi);
-			Assert.NotEqual(murderer.name, partner.alibi);
-			Assert.NotEqual(murderer.alibiLocation, partner.alibiLocation);
-			foreach (var innocent in guests.Where(c => !c.isMurderer))
-			{
-				Assert.Equal(innocent.name, guests.Single(c => c.name == innocent.alibi).alibi);
-				Assert.Equal(innocent.alibiLocation, mm.Evidence.Select(e => e.GetComponent<Evidence>()).Single(e => e.belongsTo == innocent.name).currentRoom);
-			}
-			Assert.Contains(mm.murdererName, Flat(guests.Single(c => c.motiveTestimony != "").motiveTestimony));
-			Assert.Equal(rooms.OrderBy(r => r), mm.Weapons.Take(9).Select(w => w.GetComponent<Weapon>().currentRoom).OrderBy(r => r));
+			Assert.Single(guests, c => c.isMurderer);
+			Assert.Equal(mm.RoomPuzzle == 0, mm.crimeSceneName == mm.corpse.GetComponent<BloodStains>().currentRoom);
 			Assert.True(mm.Weapons.Take(9).Single(w => w.GetComponent<Weapon>().name == mm.murderWeaponName).GetComponent<Weapon>().GetMurdererWeaponStatus());
 		}
 	}
