@@ -25,8 +25,6 @@ public class WeaponMotivePuzzleTests
 	/// <summary>Opens the case from its button and reads the intro; returns the game's mystery.</summary>
 	static MysteryManager Open(Play play, string button, out string intro)
 	{
-		// A fresh start: an earlier test in this process may have left master detective on.
-		GameDataScript.masterDetDifficulty = false;
 		play.ToMenu();
 		play.Do("click Play", "click " + button);
 		intro = Click(play, "StoryText", "StoryBox") + Click(play, "StoryText", "StoryBox");
