@@ -187,11 +187,6 @@ namespace UnityEngine
 			return co;
 		}
 
-		public void StopAllCoroutines()
-		{
-			foreach (var co in Engine.coroutines.Where(c => c.owner == this)) co.done = true;
-		}
-
 		public static void print(object message) { Debug.Log(message); }
 	}
 
@@ -235,7 +230,5 @@ namespace UnityEngine
 			if (parentTransform != null) parentTransform.children.Remove(this);
 			parentTransform = null;
 		}
-
-		internal List<Transform> Children { get { return children; } }
 	}
 }

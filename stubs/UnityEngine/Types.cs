@@ -166,7 +166,6 @@ namespace UnityEngine
 		public static int GetInt(string key) { return Keys().TryGetValue(key, out object v) && v is int i ? i : 0; }
 		public static float GetFloat(string key) { return Keys().TryGetValue(key, out object v) && v is float f ? f : 0; }
 		public static string GetString(string key) { return Keys().TryGetValue(key, out object v) && v is string s ? s : ""; }
-		public static bool HasKey(string key) { return Keys().ContainsKey(key); }
 		public static void DeleteKey(string key) { if (Keys().Remove(key)) Save(); }
 		public static void DeleteAll() { Keys().Clear(); Save(); }
 	}
@@ -245,7 +244,6 @@ namespace UnityEngine
 	public class GUIStyleState
 	{
 		public Texture2D background;
-		public Color textColor;
 	}
 
 	public class GUIStyle
