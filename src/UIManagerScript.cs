@@ -212,12 +212,14 @@ public class UIManagerScript : MonoBehaviour{
 		motiveNotes.Add("\n\n\nMOTIVE NOTES:\n\n");
 
 		// The listeners are added before the saved volumes are assigned, so setting the sliders
-		// also pushes those volumes to Wwise through VolumeUpdate.
+		// also pushes those volumes to Wwise through VolumeUpdate. VolumeUpdate reads both sliders,
+		// so the saved SFX volume is kept aside before the music slider's change overwrites it.
 		MusSlider.onValueChanged.AddListener((float a) => VolumeUpdate());
 		SfxSlider.onValueChanged.AddListener((float a) => VolumeUpdate());
 
+		float savedSfxVolume = GameDataScript.playerSFXVolume;
 		MusSlider.GetComponent<Slider>().value = GameDataScript.playerMUSVolume;
-		SfxSlider.GetComponent<Slider>().value = GameDataScript.playerSFXVolume;
+		SfxSlider.GetComponent<Slider>().value = savedSfxVolume;
 
 		// Every load of this scene counts as one party and the count is saved at once.
 		GameDataScript.partiesAttended = GameDataScript.partiesAttended + 1;
@@ -691,7 +693,6 @@ public class UIManagerScript : MonoBehaviour{
 		if (GameDataScript.mobileUI == false) {
 
 			audioManager.PlayEvent("Play_UI_select_click", audioManager.gameObject);
-			PlayerPrefs.DeleteAll ();
 
 
 			notebookPanel.SetActive (true);

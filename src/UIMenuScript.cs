@@ -78,12 +78,14 @@ public class UIMenuScript : MonoBehaviour
 
         // The listeners are attached before the saved values are written. Any assignment below
         // that changes a slider therefore runs VolumeUpdate, which pushes the value to Wwise and
-        // GameDataScript.
+        // GameDataScript. VolumeUpdate reads both sliders, so the saved SFX volume is kept aside
+        // before the music slider's change copies the SFX slider over it.
         MusSlider.onValueChanged.AddListener((a) => VolumeUpdate());
         SfxSlider.onValueChanged.AddListener((a) => VolumeUpdate());
 
+        float savedSfxVolume = GameDataScript.playerSFXVolume;
         MusSlider.GetComponent<Slider>().value = GameDataScript.playerMUSVolume;
-        SfxSlider.GetComponent<Slider>().value = GameDataScript.playerSFXVolume;
+        SfxSlider.GetComponent<Slider>().value = savedSfxVolume;
 
         // The values are read back from the sliders, so they reflect the slider's min/max clamp
         // rather than the raw saved number.

@@ -143,6 +143,8 @@ public class MapTests
 	public void NotebookChecklistOptionsAndBackToTheMenu()
 	{
 		using var play = new Play("Lord Marple", 13);
+		PlayerPrefs.SetInt("solvedCases", 4);
+		PlayerPrefs.SetInt("TutorialAchievement", 1);
 		Open(play);
 		Begin(play);
 		Enter(play, MM.crimeSceneName);
@@ -164,11 +166,18 @@ public class MapTests
 		play.Do("click Options", "slide MusSlider 20", "slide SfxSlider 70");
 		Assert.Equal(20, AkSoundEngine.GetRTPCValue("MUS_Volume"));
 		Assert.Equal(70, AkSoundEngine.GetRTPCValue("SFX_Volume"));
-		Assert.DoesNotContain("MusSlider", play.Do("click Back", "look"));
+		string back = play.Do("click Back", "look");
+		Assert.DoesNotContain("MusSlider", back);
+		Assert.Contains("suspect01Label", back);
+		// Back keeps the saved name, counts and achievements, also after a restart.
+		Assert.Equal(("Lord Marple", 4, 1, 1), (PlayerPrefs.GetString("playerName"), PlayerPrefs.GetInt("solvedCases"), PlayerPrefs.GetInt("partiesAttended"), PlayerPrefs.GetInt("TutorialAchievement")));
 		string menu = play.Do("click Options", "click MainMenu", "wait 12", "look");
 		Assert.Contains("[sound] Stop_MUS_InGame", menu);
 		Assert.Equal("Menu", Engine.LoadedLevel);
 		Assert.Contains("PlayLabel", menu);
+		play.Restart();
+		Assert.DoesNotContain("invitationText", play.ToMenu() + play.Look());
+		Assert.Equal((4, 1, 1), (GameDataScript.solvedCases, GameDataScript.partiesAttended, GameDataScript.TutorialAchievement));
 	}
 
 	[Fact]

@@ -63,11 +63,19 @@ public class MenuTests
 		play.Restart();
 		play.ToMenu();
 		Assert.True(GameDataScript.masterDetDifficulty);
+		// Both saved volumes reach the sliders and the sound engine at the menu's and the map's start.
+		var menu = GameObject.Find("UIMenu").GetComponent<UIMenuScript>();
+		Assert.Equal((20f, 90f), (menu.MusSlider.value, menu.SfxSlider.value));
+		Assert.Equal((20f, 90f), (AkSoundEngine.GetRTPCValue("MUS_Volume"), AkSoundEngine.GetRTPCValue("SFX_Volume")));
 		string screen = play.Do("click Settings", "click ChangeName", "look");
 		Assert.Contains("invitationText", screen);
 		play.Do("click titleButton", "click Dame", "type surnameField Christie", "click RSVP");
 		Assert.Equal("Dame Christie", PlayerPrefs.GetString("playerName"));
 		Assert.Contains("PlayLabel", play.Look());
+		play.Do("click Play", "click CaseFile1", "wait 3");
+		var map = GameObject.Find("HUD").GetComponent<UIManagerScript>();
+		Assert.Equal((20f, 90f), (map.MusSlider.value, map.SfxSlider.value));
+		Assert.Equal((20f, 90f), (AkSoundEngine.GetRTPCValue("MUS_Volume"), AkSoundEngine.GetRTPCValue("SFX_Volume")));
 	}
 
 	[Fact]
