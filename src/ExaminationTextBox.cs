@@ -1043,11 +1043,11 @@ public class ExaminationTextBox : MonoBehaviour
 					int rand = UnityEngine.Random.Range(0,3);
 					if(rand == 0)
 					{
-						examinationText = "A brief examination of the body confirms that "+gameManager.victimName+" was garroted with the "+objectName+".";
+						examinationText = "A brief examination of the body confirms that "+gameManager.victimName+" was garroted with the "+gameManager.murderWeaponName+".";
 					}
 					if(rand==1)
 					{
-						examinationText = "Inspecting the body you conclude that the murderer strangled "+gameManager.victimName+" with the "+objectName+" and left it at the scene.";
+						examinationText = "Inspecting the body you conclude that the murderer strangled "+gameManager.victimName+" with the "+gameManager.murderWeaponName+" and left it at the scene.";
 					}
 					if(rand==2)
 					{

@@ -54,6 +54,8 @@ public class MysteryManager : MonoBehaviour {
 
 	Character victim;
 	Character murderer;
+	// The innocent who tells the motive (MotivePuzzle 0); no later victim.
+	Character witness;
 	// The innocent suspects. In the tutorial suspect0 comes first.
 	List<Character> innocents = new List<Character>();
 	// Rooms the story may use; the tutorial keeps the Front Hall for suspect0 and the cricket bat.
@@ -425,8 +427,8 @@ public class MysteryManager : MonoBehaviour {
 	/// <summary>
 	/// The parade: the innocents called on the victim in the crime scene one after another, each
 	/// going in as the one before came out, and the murderer came last. What each saw depends on
-	/// paradeScenario (0 the brandy bottle taken away, 1 the portrait taken from its frame, 2 the
-	/// stained evening wear); the murderer tells the scene as only the last caller saw it.
+	/// paradeScenario (0 the brandy bottle taken away, 1 the smashed portrait taken from its frame,
+	/// 2 the stained evening wear); the murderer tells the scene as only the last caller saw it.
 	/// </summary>
 	void SetParade () {
 		string his = victimPronoun == "she" ? "her" : "his";
@@ -442,7 +444,7 @@ public class MysteryManager : MonoBehaviour {
 			seen[0] = victimName + " sat beneath " + his + " own portrait over the mantel.";
 			seen[1] = seen[0];
 			seen[2] = seen[0];
-			seen[3] = victimName + " asked me to take " + his + " portrait out of its frame to be cleaned, so I carried it off when I left.";
+			seen[3] = victimName + " asked me to take " + his + " smashed portrait out of its frame, so I carried it off when I left.";
 			seen[4] = victimName + " sat beneath an empty picture frame over the mantel. Odd, I thought.";
 		}
 		if (paradeScenario == 2) {
@@ -622,7 +624,7 @@ public class MysteryManager : MonoBehaviour {
 		switch (MotivePuzzle) {
 		case 0:
 			// One innocent knows why the murderer did it; in the tutorial it is suspect0.
-			Character witness = innocents[0];
+			witness = innocents[0];
 			if (!GameDataScript.tutorial) {
 				witness = innocents[Random.Range(0, innocents.Count)];
 			}
@@ -633,7 +635,6 @@ public class MysteryManager : MonoBehaviour {
 			if (murderMotive == "Money") { reason = murdererName + " owed " + victimName + " a fortune. It’s always the money, isn’t it?"; }
 			if (murderMotive == "Jealousy") { reason = murdererName + " was simply green with jealousy of " + victimName + "."; }
 			if (murderMotive == "Hatred") { reason = murdererName + " hated " + victimName + ". Pure hatred, plain as day."; }
-			if (murderMotive == "Love") { reason = murdererName + " was hopelessly in love with " + victimName + ", who wouldn’t hear of it."; }
 
 			int r = Random.Range(0, 3);
 			if (r == 0) { witness.motiveTestimony = "“I oughtn’t to gossip, " + GameDataScript.playerFirstName + ", but since you ask -- " + reason + "”"; }
@@ -657,14 +658,19 @@ public class MysteryManager : MonoBehaviour {
 	/// <summary>
 	/// Leaves in room a motive item of the murderer's that tells the motive; the other motive items
 	/// stay out of the house. Each motive gets an item like the one its text speaks of (a letter, a
-	/// book, a keepsake): ExaminationTextBox has Love text only for the locket, ring and book1, and
-	/// Hatred text only for book2 and the letter.
+	/// book, the pocket watch): ExaminationTextBox has Hatred text only for book2 and the letter.
 	/// </summary>
 	void LeaveMotiveItem (string room) {
-		string[] fits = { "Insanity letter", "Blackmail letter", "Revenge book1 book2", "Money book1 book2",
-			"Jealousy locket ring", "Hatred book2 letter", "Love locket ring book1" };
-		string[] names = System.Array.Find(fits, f => f.StartsWith(murderMotive + " ")).Split(' ');
-		List<Transform> items = MotiveEvidence.FindAll(i => System.Array.IndexOf(names, i.GetComponent<Evidence>().name) > 0);
+		List<string> names = new List<string> { "letter" };
+		if (murderMotive == "Revenge" || murderMotive == "Money") { names = new List<string> { "book1", "book2" }; }
+		if (murderMotive == "Jealousy") { names = new List<string> { "pocket watch" }; }
+		if (murderMotive == "Hatred") { names = new List<string> { "book2", "letter" }; }
+		List<Transform> items = new List<Transform>();
+		foreach (Transform motiveItem in MotiveEvidence) {
+			if (names.Contains(motiveItem.GetComponent<Evidence>().name)) {
+				items.Add(motiveItem);
+			}
+		}
 		Evidence item = items[Random.Range(0, items.Count)].GetComponent<Evidence>();
 		item.belongsTo = murdererName;
 		item.motive = murderMotive;
@@ -672,13 +678,16 @@ public class MysteryManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// In a multiple murder, the two innocents ClockTic kills later in the evening.
+	/// In a multiple murder, the two innocents ClockTic kills later in the evening; the motive
+	/// witness lives to tell the motive.
 	/// </summary>
 	void ChooseLaterVictims () {
 		if (multipleMurder) {
-			int second = Random.Range(0, innocents.Count);
-			secondVictim = innocents[second].name;
-			thirdVictim = innocents[(second + Random.Range(1, innocents.Count)) % innocents.Count].name;
+			List<Character> doomed = new List<Character>(innocents);
+			doomed.Remove(witness);
+			int second = Random.Range(0, doomed.Count);
+			secondVictim = doomed[second].name;
+			thirdVictim = doomed[(second + Random.Range(1, doomed.Count)) % doomed.Count].name;
 		}
 	}
 

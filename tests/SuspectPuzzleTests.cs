@@ -93,18 +93,19 @@ public class SuspectPuzzleTests
 	[Fact]
 	public void Case3TheParadeBetraysTheLastToCallOnTheVictim()
 	{
-		// Per paradeScenario: the clue on the body, the murderer's telltale words, the explanation.
+		// Per paradeScenario: the clue on the body, the murderer's telltale words, the explanation,
+		// what the innocent who changed the scene says of it.
 		string[][] clues = {
-			new[] { "There are traces of brandy in the glass.", "pouring a brandy from the bottle", "everyone knew that the bottle of brandy was kept in the" },
-			new[] { "shards of broken glass", "an empty picture frame", "described the smashed portrait in the" },
-			new[] { "stain on", "a great stain down the front", "clothing as being stained" } };
+			new[] { "There are traces of brandy in the glass.", "pouring a brandy from the bottle", "everyone knew that the bottle of brandy was kept in the", "took the brandy bottle away" },
+			new[] { "shards of broken glass", "an empty picture frame", "described the smashed portrait in the", "smashed portrait" },
+			new[] { "stain on", "a great stain down the front", "clothing as being stained", "spilled my claret" } };
 		for (int scenario = 0, seed = 1; scenario < 3; seed++) {
 			using var play = Open("3", seed);
 			MysteryManager mm = Mystery;
 			if (mm.paradeScenario != scenario) continue;
 			Assert.Contains(clues[scenario][0], Examine(play, mm.crimeSceneName, "deadBody"));
 			// The innocents called one after another; the murderer names no time.
-			Assert.Matches("just as .+ came out", Alibi(play, Suspect(c => !c.isMurderer && c.alibiNotebookData.Contains("just as"))));
+			Assert.Matches("just as .+ came out.*" + clues[scenario][3], Alibi(play, Suspect(c => !c.isMurderer && c.alibiNotebookData.Contains(clues[scenario][3]))));
 			Assert.Contains(clues[scenario][1], Alibi(play, Suspect(mm.murdererName)));
 			Assert.Contains(clues[scenario][2], Accuse(play));
 			scenario++;

@@ -104,9 +104,11 @@ public class WeaponMotivePuzzleTests
 	[Fact]
 	public void CaseFile2TheMotiveItemHiddenInTheHouseTellsTheMotive()
 	{
-		using var play = new Play("Lord Marple", 3);
+		using var play = new Play("Lord Marple", 1);
 		var mm = Open(play, "CaseFile2", out _);
 		var item = mm.MotiveEvidence.Select(t => t.GetComponent<Evidence>()).Single(e => e.currentRoom != "");
+		// The Jealousy texts speak of the pocket watch.
+		Assert.Equal(("Jealousy", "pocket watch"), (mm.murderMotive, item.name));
 		Go(play, item.currentRoom);
 		string found = Examine(play, item.name);
 		Assert.Contains(mm.murdererName, found);
@@ -117,13 +119,17 @@ public class WeaponMotivePuzzleTests
 	[Fact]
 	public void CaseFile4TheBodyTellsTheQualitiesOfTheOneWeaponThatHasThem()
 	{
-		using var play = new Play("Lord Marple", 4);
+		using var play = new Play("Lord Marple", 2);
 		var mm = Open(play, "CaseFile4", out _);
 		Go(play, mm.crimeSceneName);
 		string[] qualities = mm.Weapons.Select(t => t.GetComponent<Weapon>()).First(w => w.isMurderWeapon).quality;
 		string said = "it must have been " + qualities[0] + ", " + qualities[1] + " and " + qualities[2] + ".";
 		Assert.Contains(said, Examine(play, "deadBody"));
 		Assert.Single(mm.Weapons.Take(9), t => qualities.All(q => t.GetComponent<Weapon>().quality.Contains(q)));
+		// The weapon's own examination text names the qualities the body tells.
+		Go(play, mm.Weapons.Select(t => t.GetComponent<Weapon>()).First(w => w.isMurderWeapon).currentRoom);
+		string text = Examine(play, mm.murderWeaponName).Split('|')[0];
+		Assert.All(qualities, q => Assert.Contains(q, text));
 		Assert.Contains(AlibiSpeech(mm), Accuse(play, mm));
 	}
 
@@ -155,9 +161,11 @@ public class WeaponMotivePuzzleTests
 	[Fact]
 	public void CaseFile9TheWeaponLiesOnTheKillersHandSide()
 	{
-		using var play = new Play("Lord Marple", 9);
+		using var play = new Play("Lord Marple", 5);
 		var mm = Open(play, "CaseFile9", out _);
 		Go(play, mm.crimeSceneName);
+		// The body names the piano wire, not itself.
+		Assert.Contains("garroted with the piano wire.", Examine(play, "deadBody"));
 		Assert.Contains("discarded to the " + mm.murdererHanded + " of the body", Examine(play, mm.murderWeaponName));
 		Assert.Contains("the murderer must be " + mm.murdererHanded + " handed - just like " + mm.murdererName + ".", Accuse(play, mm));
 	}
@@ -170,6 +178,7 @@ public class WeaponMotivePuzzleTests
 		Assert.True(mm.multipleMurder);
 		var clock = GameObject.Find("Clock").GetComponent<ClockTic>();
 		Character m = Murderer(mm), second = mm.suspects.Select(s => s.GetComponent<Character>()).Single(c => c.name == mm.secondVictim);
+		Character witness = mm.suspects.Select(s => s.GetComponent<Character>()).Single(c => c.motiveTestimony != "");
 		for (int i = 0; i < 30 && clock.turnCount < 10; i++) Ask(play, m, "Alibi", "");
 		play.Do("click EstateMap", "wait 2");
 		Assert.True(second.isDead);
@@ -181,6 +190,9 @@ public class WeaponMotivePuzzleTests
 		Assert.Equal(2, mm.suspects.Count(s => s.GetComponent<Character>().isDead));
 		Go(play, Engine.Objects.First(o => o.name == "deadBody3").GetComponent<BloodStains>().currentRoom);
 		Assert.Contains(mm.thirdVictim, Examine(play, "deadBody3").Split('|')[0]);
+		// The motive witness outlives both and still tells the motive.
+		Assert.False(witness.isDead);
+		Assert.Contains(mm.murdererName, Ask(play, witness, "Motive", mm.murdererName));
 		string speech = Accuse(play, mm);
 		string named = speech.Substring(speech.IndexOf("And then fearing exposure, "));
 		Assert.EndsWith(" were also murdered.", named);

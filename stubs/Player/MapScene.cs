@@ -24,14 +24,14 @@ public static class MapScene
 		["Kitchen"] = new[] { "Play_Kitchen_StAMB", "Play_RainExt_AMB", "Play_DiningRm_AMB" },
 		["Dining Room"] = new[] { "Play_DiningRm_StAMB", "Play_Kitchen_AMB", "Play_Study_AMB" },
 		["Study"] = new[] { "Play_Study_StAMB", "Play_DiningRm_AMB", "Play_RainExt_AMB" } };
-	static readonly string[] Weapons = { "pistol: small light metal", "rifle: large heavy strong", "poison: small light strong",
-		"rope: strong large light", "piano wire: small light sharp", "pillow: large light strong", "hammer: small light metal",
-		"poker: sharp large light", "cricket bat: small heavy strong", "candlestick: large light metal", "oar: large heavy strong",
-		"axe: large heavy sharp", "knife: sharp small heavy" };
+	static readonly string[] Weapons = { "pistol: small light metal", "rifle: large heavy wooden", "poison: virulent thick treacly",
+		"rope: strong thick fibrous", "piano wire: small light sharp", "pillow: large soft puffy", "hammer: small light blunt",
+		"poker: sharp large light", "cricket bat: small heavy blunt", "candlestick: large light blunt", "oar: large heavy blunt",
+		"axe: large heavy sharp", "knife: small heavy sharp" };
 	static readonly string[] Motives = { "Insanity", "Blackmail", "Revenge", "Money", "Jealousy", "Hatred", "Love" };
 	static readonly string[] Items = { "brooch", "button", "cigarette", "coins", "comb", "handkerchief", "opera glasses", "pipe",
 		"snuff box", "spectacles", "toothpick", "fountain pen", "deerstalker cap" };
-	static readonly string[] MotiveItems = { "locket", "ring", "book1", "book2", "letter" };
+	static readonly string[] MotiveItems = { "locket", "ring", "book1", "book2", "letter", "pocket watch" };
 
 	/// <summary>Sets a field by name, for the numbered Inspector slots (Clock01, characterB, label0...).</summary>
 	static void Set(object o, string field, object value) { o.GetType().GetField(field).SetValue(o, value); }
