@@ -63,28 +63,34 @@ public class MysteryManager : MonoBehaviour {
 	// Rooms not yet given a part in the story (crime scene, alibis).
 	List<string> freeRooms;
 	string newLine;
-	// The puzzle values the clue steps below write, those the random game draws from.
-	int[] suspectPuzzles = { 0, 1, 2, 3, 4, 5, 6, 7 };
-	int[] weaponPuzzles = { 0, 1, 2, 3, 5 };
-	int[] motivePuzzles = { 0, 1, 2 };
-	int[] roomPuzzles = { 0, 1 };
+	// The puzzle values the clue steps below write, those the random game draws from; Awake takes
+	// out those that don't fit the puzzles already chosen.
+	List<int> suspectPuzzles = new List<int> { 0, 1, 2, 3, 4, 5, 6, 7 };
+	List<int> weaponPuzzles = new List<int> { 0, 1, 2, 3, 5 };
+	List<int> motivePuzzles = new List<int> { 0, 1, 2 };
+	List<int> roomPuzzles = new List<int> { 0, 1 };
 
 	/// <summary>
 	/// The puzzle numbers, whether more guests die, and the estate are settled here, before
 	/// UIManagerScript.Start filters the rooms by GameDataScript.EstateMap.
 	/// </summary>
 	void Awake () {
-		SuspectPuzzle = ChoosePuzzle(GameDataScript.suspectLogicPuzzle, suspectPuzzles, s => true);
+		SuspectPuzzle = ChoosePuzzle(GameDataScript.suspectLogicPuzzle, suspectPuzzles);
 		// The body's examination shows one clue: with the parade's or the handedness clue on it,
 		// it is not the one that tells the body was moved. The locked room's passage leads to
 		// where the victim lies.
-		RoomPuzzle = ChoosePuzzle(GameDataScript.roomLogicPuzzle, roomPuzzles, r => r == 0 || (SuspectPuzzle != 2 && SuspectPuzzle != 3 && SuspectPuzzle != 7));
+		if (SuspectPuzzle == 2 || SuspectPuzzle == 3 || SuspectPuzzle == 7) { roomPuzzles.Remove(1); }
+		RoomPuzzle = ChoosePuzzle(GameDataScript.roomLogicPuzzle, roomPuzzles);
 		// Handedness comes with the weapon dropped by the body; the weapon's qualities are told by
 		// a body that tells nothing else, and a weapon dropped by the body needs it where it fell.
-		WeaponPuzzle = ChoosePuzzle(GameDataScript.weaponLogicPuzzle, weaponPuzzles, w => SuspectPuzzle == 7 ? w == 5 : (w != 2 || SuspectPuzzle != 2) && (RoomPuzzle == 0 || (w != 2 && w != 5)));
+		if (SuspectPuzzle == 2 || RoomPuzzle != 0) { weaponPuzzles.Remove(2); }
+		if (RoomPuzzle != 0) { weaponPuzzles.Remove(5); }
+		if (SuspectPuzzle == 7) { weaponPuzzles = new List<int> { 5 }; }
+		WeaponPuzzle = ChoosePuzzle(GameDataScript.weaponLogicPuzzle, weaponPuzzles);
 		// SuspectPuzzle 5 has no clue of its own: the weapon's last holder or the item by the body
 		// names the murderer.
-		MotivePuzzle = ChoosePuzzle(GameDataScript.motiveLogicPuzzle, motivePuzzles, m => SuspectPuzzle != 5 || WeaponPuzzle == 3 || m == 2);
+		if (SuspectPuzzle == 5 && WeaponPuzzle != 3) { motivePuzzles = new List<int> { 2 }; }
+		MotivePuzzle = ChoosePuzzle(GameDataScript.motiveLogicPuzzle, motivePuzzles);
 		paradeScenario = Random.Range(0, 3);
 		puzzleOption = Random.Range(0, 2);
 		// Only in the random game, and not where the explanation of the weapon's last holder or of
@@ -174,15 +180,17 @@ public class MysteryManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// A case's setting is kept. 666 (the random game) draws one of the values that fits the
-	/// puzzles already chosen.
+	/// A case's setting is kept. 666 (the random game) draws one of the values.
 	/// </summary>
-	int ChoosePuzzle (int setting, int[] values, System.Predicate<int> fits) {
-		if (setting == 666) {
-			List<int> choices = new List<int>(values).FindAll(fits);
-			return choices[Random.Range(0, choices.Count)];
+	int ChoosePuzzle (int setting, List<int> values) {
+		return setting == 666 ? values[Random.Range(0, values.Count)] : setting;
+	}
+
+	Transform Named (List<Transform> list, string name) {
+		foreach (Transform thing in list) {
+			if (thing.gameObject.name == name) { return thing; }
 		}
-		return setting;
+		return null;
 	}
 
 	/// <summary>
@@ -194,7 +202,7 @@ public class MysteryManager : MonoBehaviour {
 		List<Transform> cast = new List<Transform>(suspects);
 		Shuffle(cast);
 		if (GameDataScript.tutorial) {
-			Transform suspect0 = cast.Find(c => c.gameObject.name == tutorialScript.suspect0Name);
+			Transform suspect0 = Named(cast, tutorialScript.suspect0Name);
 			cast.Remove(suspect0);
 			cast.Insert(2, suspect0);
 		}
@@ -276,11 +284,10 @@ public class MysteryManager : MonoBehaviour {
 			innocents.Insert(0, suspect0);
 		}
 
-		List<Transform> weapons = Weapons.GetRange(0, 9);
-		if (GameDataScript.tutorial) {
-			weapons.RemoveAll(w => w.GetComponent<Weapon>().name == "cricket bat");
+		List<Transform> weapons = new List<Transform>();
+		foreach (Transform w in Weapons.GetRange(0, 9)) {
+			if (FitsWeaponPuzzle(w.GetComponent<Weapon>()) && (!GameDataScript.tutorial || w.gameObject.name != "cricket bat")) { weapons.Add(w); }
 		}
-		weapons.RemoveAll(w => !FitsWeaponPuzzle(w.GetComponent<Weapon>()));
 		Weapon weapon = weapons[Random.Range(0, weapons.Count)].GetComponent<Weapon>();
 		weapon.SetMurderWeaponStatus(true);
 		murderWeaponName = weapon.name;
@@ -288,28 +295,22 @@ public class MysteryManager : MonoBehaviour {
 		murderMotive = mysteryPackage.GetMotives()[Random.Range(0, 6)].GetComponent<Motive>().name;
 
 		crimeSceneName = TakeRoom();
-		foreach (Transform room in Rooms) {
-			if (room.GetComponent<Room>().name == crimeSceneName) {
-				room.GetComponent<Room>().SetMurderSceneStatus(true);
-			}
-		}
+		Named(Rooms, crimeSceneName).GetComponent<Room>().SetMurderSceneStatus(true);
 	}
 
 	/// <summary>
 	/// Where body 1 lies, by RoomPuzzle.
 	/// </summary>
 	void SetBody () {
-		switch (RoomPuzzle) {
-		case 0:
+		if (RoomPuzzle == 0) {
 			// Killed where found: an empty bodyLocation means the crime scene.
 			bodyLocation = string.Empty;
 			corpse.GetComponent<BloodStains>().currentRoom = crimeSceneName;
-			break;
-		case 1:
+		}
+		if (RoomPuzzle == 1) {
 			// Moved after the killing: the body lies in another room, which the intro names.
 			bodyLocation = TakeRoom();
 			corpse.GetComponent<BloodStains>().currentRoom = bodyLocation;
-			break;
 		}
 	}
 
@@ -317,8 +318,7 @@ public class MysteryManager : MonoBehaviour {
 	/// The alibis and the clues that give the murderer away, by SuspectPuzzle.
 	/// </summary>
 	void SetSuspectClues () {
-		switch (SuspectPuzzle) {
-		case 0:
+		if (SuspectPuzzle == 0) {
 			// Two pairs of innocents spent the evening together and vouch for each other. The
 			// murderer claims the evening with one of them, somewhere else, which that innocent's
 			// own alibi contradicts (AccusationScript explains it this way).
@@ -338,13 +338,13 @@ public class MysteryManager : MonoBehaviour {
 			List<Transform> items = new List<Transform>(Evidence);
 			Shuffle(items);
 			foreach (Character owner in innocents) {
-				Evidence item = items.Find(i => Suits(i.GetComponent<Evidence>(), owner)).GetComponent<Evidence>();
+				Evidence item = Suiting(items, owner)[0].GetComponent<Evidence>();
 				item.belongsTo = owner.name;
 				item.currentRoom = owner.alibiLocation;
 				items.Remove(item.transform);
 			}
-			break;
-		case 1:
+		}
+		if (SuspectPuzzle == 1) {
 			// The murderer claims to have been alone in a room where a pair of innocents spent the
 			// evening together; their items lie there.
 			string sharedRoom = TakeRoom();
@@ -354,11 +354,11 @@ public class MysteryManager : MonoBehaviour {
 				DropItem(owner, owner.alibiLocation);
 			}
 			SetAlone(murderer, sharedRoom, string.Empty);
-			break;
-		case 2:
+		}
+		if (SuspectPuzzle == 2) {
 			SetParade();
-			break;
-		case 3:
+		}
+		if (SuspectPuzzle == 3) {
 			// The victim was locked in the crime scene. Three guests were alone, so only the
 			// passage, leading from the murderer's room, tells them apart.
 			SetPair(innocents[0], innocents[1], TakeRoom());
@@ -367,8 +367,8 @@ public class MysteryManager : MonoBehaviour {
 			string passageRoom = TakeRoom();
 			SetAlone(murderer, passageRoom, string.Empty);
 			StartCoroutine(SetUpSecretPassage(passageRoom));
-			break;
-		case 4:
+		}
+		if (SuspectPuzzle == 4) {
 			// Everyone was alone; each innocent's item lies where they say, the murderer's lies
 			// in the crime scene.
 			foreach (Character owner in innocents) {
@@ -377,15 +377,15 @@ public class MysteryManager : MonoBehaviour {
 			}
 			SetAlone(murderer, TakeRoom(), string.Empty);
 			DropItem(murderer, crimeSceneName);
-			break;
-		case 5:
+		}
+		if (SuspectPuzzle == 5) {
 			// No suspect-side clue: everyone was alone, and the weapon or motive puzzle decides.
 			foreach (Character owner in innocents) {
 				SetAlone(owner, TakeRoom(), string.Empty);
 			}
 			SetAlone(murderer, TakeRoom(), string.Empty);
-			break;
-		case 6:
+		}
+		if (SuspectPuzzle == 6) {
 			// The murderer claims the evening with innocents[0], and someone else lies to back it:
 			// 0, innocents[0] themselves; 1, an observer who heard the two next door.
 			string claimedRoom = TakeRoom();
@@ -410,8 +410,8 @@ public class MysteryManager : MonoBehaviour {
 			foreach (Character owner in innocents) {
 				DropItem(owner, owner.alibiLocation == claimedRoom ? TakeRoom() : owner.alibiLocation);
 			}
-			break;
-		case 7:
+		}
+		if (SuspectPuzzle == 7) {
 			// The innocents vouch for each other in pairs; the murderer has no alibi and, when
 			// asked, shows which hand they favour.
 			SetPair(innocents[0], innocents[1], TakeRoom());
@@ -420,7 +420,6 @@ public class MysteryManager : MonoBehaviour {
 				DropItem(owner, owner.alibiLocation);
 			}
 			SetAlone(murderer, TakeRoom(), "The " + murderer.firstName + " waves the question away with the " + murdererHanded + " hand. ");
-			break;
 		}
 	}
 
@@ -477,7 +476,7 @@ public class MysteryManager : MonoBehaviour {
 	/// Room.OnEnable shows it again when its room is entered.
 	/// </summary>
 	IEnumerator SetUpSecretPassage (string room) {
-		Room passageRoom = Rooms.Find(r => r.GetComponent<Room>().name == room).GetComponent<Room>();
+		Room passageRoom = Named(Rooms, room).GetComponent<Room>();
 		passageRoom.SetSecretPassage();
 		SecretPassageScript passage = passageRoom.secretPassageObject.GetComponent<SecretPassageScript>();
 		passage.passageFrom = room;
@@ -511,7 +510,7 @@ public class MysteryManager : MonoBehaviour {
 	/// Gives owner one of the unclaimed personal items that suit them, left in room.
 	/// </summary>
 	void DropItem (Character owner, string room) {
-		List<Transform> items = Evidence.FindAll(i => Suits(i.GetComponent<Evidence>(), owner));
+		List<Transform> items = Suiting(Evidence, owner);
 		Evidence item = items[Random.Range(0, items.Count)].GetComponent<Evidence>();
 		item.belongsTo = owner.name;
 		item.currentRoom = room;
@@ -522,8 +521,7 @@ public class MysteryManager : MonoBehaviour {
 	/// SetRedHerringDialogue wraps every suspect's weaponTestimony.
 	/// </summary>
 	void SetWeaponClues () {
-		switch (WeaponPuzzle) {
-		case 0:
+		if (WeaponPuzzle == 0) {
 			// Examining the murder weapon shows blood or a recent shot (ExaminationTextBox), so
 			// the nine weapons simply lie one to a room, and two guests offer red herrings.
 			List<string> rooms = new List<string>(roomNames);
@@ -533,21 +531,21 @@ public class MysteryManager : MonoBehaviour {
 			}
 			if (GameDataScript.tutorial) {
 				// The maid's first lesson is the cricket bat in the Front Hall.
-				Weapons.Find(w => w.GetComponent<Weapon>().name == "cricket bat").GetComponent<Weapon>().currentRoom = "Front Hall";
+				Named(Weapons, "cricket bat").GetComponent<Weapon>().currentRoom = "Front Hall";
 			}
 			else {
 				dialogueManager.SetRedHerringDialogue();
 			}
-			break;
-		case 1:
+		}
+		if (WeaponPuzzle == 1) {
 			// The murderer took the weapon away: every other weapon is found, this one nowhere.
 			LayWeapons(string.Empty);
 			dialogueManager.SetRedHerringDialogue();
-			break;
-		case 2:
+		}
+		if (WeaponPuzzle == 2) {
 			// Examining a weapon shows only its qualities; the body tells those of the weapon used,
 			// and two guests offer qualities of their own.
-			Weapon murderWeapon = Weapons.Find(w => w.GetComponent<Weapon>().isMurderWeapon).GetComponent<Weapon>();
+			Weapon murderWeapon = Named(Weapons, murderWeaponName).GetComponent<Weapon>();
 			ExaminationTextBox bodyText = corpse.GetComponent<BloodStains>().TextBox.GetComponent<ExaminationTextBox>();
 			bodyText.weaponQuality = murderWeapon.quality[0] + ", " + murderWeapon.quality[1] + " and " + murderWeapon.quality[2];
 			string testimony = "You look closely at the wounds on " + victimName + "'s body. Whatever the weapon was, it must have been " + bodyText.weaponQuality + ".";
@@ -555,8 +553,8 @@ public class MysteryManager : MonoBehaviour {
 			bodyText.weaponTestimony = newLine;
 			LayWeapons(roomNames[Random.Range(0, roomNames.Count)]);
 			dialogueManager.SetRedHerringDialogue();
-			break;
-		case 3:
+		}
+		if (WeaponPuzzle == 3) {
 			// Found by the body (the intro says so). Each guest had it in turn, the murderer last;
 			// the murderer claims to have had it first, which the first holder's story refutes.
 			LayWeapons(corpse.GetComponent<BloodStains>().currentRoom);
@@ -580,12 +578,11 @@ public class MysteryManager : MonoBehaviour {
 				CarriageReturn(holder.weaponTestimony, holder.weaponTestimony.Length);
 				holder.weaponTestimony = newLine;
 			}
-			break;
-		case 5:
+		}
+		if (WeaponPuzzle == 5) {
 			// Dropped at the scene on the side of the killer's hand (ExaminationTextBox says which).
 			LayWeapons(crimeSceneName);
 			dialogueManager.SetRedHerringDialogue();
-			break;
 		}
 	}
 
@@ -594,7 +591,8 @@ public class MysteryManager : MonoBehaviour {
 	/// the others in the other rooms; an empty murderRoom leaves the murder weapon out of the house.
 	/// </summary>
 	void LayWeapons (string murderRoom) {
-		List<string> rooms = roomNames.FindAll(r => r != murderRoom);
+		List<string> rooms = new List<string>(roomNames);
+		rooms.Remove(murderRoom);
 		Shuffle(rooms);
 		for (int i = 0; i < 9; i++) {
 			Weapon weapon = Weapons[i].GetComponent<Weapon>();
@@ -612,7 +610,12 @@ public class MysteryManager : MonoBehaviour {
 			return new List<string> { "knife", "axe", "poker", "piano wire", "candlestick", "cricket bat", "oar", "hammer" }.Contains(weapon.name);
 		}
 		if (WeaponPuzzle == 2) {
-			return Weapons.GetRange(0, 9).FindAll(w => System.Array.TrueForAll(weapon.quality, q => System.Array.IndexOf(w.GetComponent<Weapon>().quality, q) >= 0)).Count == 1;
+			int sharing = 0;
+			foreach (Transform w in Weapons.GetRange(0, 9)) {
+				List<string> qualities = new List<string>(w.GetComponent<Weapon>().quality);
+				if (qualities.Contains(weapon.quality[0]) && qualities.Contains(weapon.quality[1]) && qualities.Contains(weapon.quality[2])) { sharing++; }
+			}
+			return sharing == 1;
 		}
 		return true;
 	}
@@ -621,8 +624,7 @@ public class MysteryManager : MonoBehaviour {
 	/// The clue to the motive, by MotivePuzzle.
 	/// </summary>
 	void SetMotiveClues () {
-		switch (MotivePuzzle) {
-		case 0:
+		if (MotivePuzzle == 0) {
 			// One innocent knows why the murderer did it; in the tutorial it is suspect0.
 			witness = innocents[0];
 			if (!GameDataScript.tutorial) {
@@ -643,15 +645,14 @@ public class MysteryManager : MonoBehaviour {
 			CarriageReturn(witness.motiveTestimony, witness.motiveTestimony.Length);
 			witness.motiveTestimony = newLine;
 			witness.motiveNotebookData = witness.name + " says " + murdererName + " had a motive: " + murderMotive + ".\n\n";
-			break;
-		case 1:
+		}
+		if (MotivePuzzle == 1) {
 			// Nobody will say; the murderer's motive item is hidden somewhere in the house.
 			LeaveMotiveItem(roomNames[Random.Range(0, roomNames.Count)]);
-			break;
-		case 2:
+		}
+		if (MotivePuzzle == 2) {
 			// No motive in sight until the item by the body gives away murderer and motive.
 			LeaveMotiveItem(corpse.GetComponent<BloodStains>().currentRoom);
-			break;
 		}
 	}
 
@@ -661,16 +662,10 @@ public class MysteryManager : MonoBehaviour {
 	/// book, the pocket watch): ExaminationTextBox has Hatred text only for book2 and the letter.
 	/// </summary>
 	void LeaveMotiveItem (string room) {
-		List<string> names = new List<string> { "letter" };
-		if (murderMotive == "Revenge" || murderMotive == "Money") { names = new List<string> { "book1", "book2" }; }
-		if (murderMotive == "Jealousy") { names = new List<string> { "pocket watch" }; }
-		if (murderMotive == "Hatred") { names = new List<string> { "book2", "letter" }; }
-		List<Transform> items = new List<Transform>();
-		foreach (Transform motiveItem in MotiveEvidence) {
-			if (names.Contains(motiveItem.GetComponent<Evidence>().name)) {
-				items.Add(motiveItem);
-			}
-		}
+		List<Transform> items = new List<Transform> { Named(MotiveEvidence, "letter") };
+		if (murderMotive == "Revenge" || murderMotive == "Money") { items = new List<Transform> { Named(MotiveEvidence, "book1"), Named(MotiveEvidence, "book2") }; }
+		if (murderMotive == "Jealousy") { items = new List<Transform> { Named(MotiveEvidence, "pocket watch") }; }
+		if (murderMotive == "Hatred") { items = new List<Transform> { Named(MotiveEvidence, "book2"), Named(MotiveEvidence, "letter") }; }
 		Evidence item = items[Random.Range(0, items.Count)].GetComponent<Evidence>();
 		item.belongsTo = murdererName;
 		item.motive = murderMotive;
@@ -738,11 +733,16 @@ public class MysteryManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// An unclaimed personal item that may belong to owner: items marked female or male go only to
-	/// a lady or a gentleman.
+	/// The unclaimed personal items in list that may belong to owner: items marked female or male
+	/// go only to a lady or a gentleman.
 	/// </summary>
-	bool Suits (Evidence item, Character owner) {
-		return item.belongsTo == string.Empty && (!item.female || IsLady(owner)) && (!item.male || !IsLady(owner));
+	List<Transform> Suiting (List<Transform> list, Character owner) {
+		List<Transform> items = new List<Transform>();
+		foreach (Transform thing in list) {
+			Evidence item = thing.GetComponent<Evidence>();
+			if (item.belongsTo == string.Empty && (!item.female || IsLady(owner)) && (!item.male || !IsLady(owner))) { items.Add(thing); }
+		}
+		return items;
 	}
 
 	void Shuffle<T> (List<T> list) {

@@ -30,8 +30,6 @@ namespace UnityEngine
 
 		public override int GetHashCode() { return base.GetHashCode(); }
 
-		public override string ToString() { return name; }
-
 		public static void Destroy(Object obj) { if (!ReferenceEquals(obj, null)) Engine.pendingDestroy.Add(obj); }
 
 		public static void DestroyObject(Object obj) { Destroy(obj); }
@@ -53,8 +51,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public Transform transform { get; private set; }
 		public GameObject gameObject { get { return this; } }
-
-		public GameObject() : this("New Game Object") { }
 
 		public GameObject(string name)
 		{
@@ -80,8 +76,6 @@ namespace UnityEngine
 			if (!wasActive && activeInHierarchy) Engine.Activate(this);
 			else if (wasActive && !activeInHierarchy) Engine.Deactivate(this);
 		}
-
-		public bool CompareTag(string t) { return tag == t; }
 
 		public T AddComponent<T>() where T : Component, new()
 		{

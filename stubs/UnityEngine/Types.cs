@@ -19,7 +19,6 @@ namespace UnityEngine
 	public struct Vector3
 	{
 		public float x, y, z;
-		public Vector3(float x, float y) : this(x, y, 0) { }
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
@@ -81,8 +80,6 @@ namespace UnityEngine
 		public static void InitState(int seed) { source = new System.Random(seed); }
 
 		public static int Range(int min, int max) { return max <= min ? min : source.Next(min, max); }
-
-		public static float Range(float min, float max) { return min + (float)source.NextDouble() * (max - min); }
 
 		public static Vector2 insideUnitCircle
 		{
@@ -191,7 +188,6 @@ namespace UnityEngine
 	/// <summary>Placeholder art: a name and nothing else; scripts compare sprites by reference.</summary>
 	public class Sprite : Object
 	{
-		public Sprite() { }
 		public Sprite(string name) { this.name = name; }
 	}
 

@@ -68,7 +68,6 @@ namespace UnityEngine.UI
 	public class Slider : Selectable
 	{
 		float current;
-		public float minValue;
 		public float maxValue = 1;
 		public UnityEvent<float> onValueChanged = new UnityEvent<float>();
 
@@ -77,7 +76,7 @@ namespace UnityEngine.UI
 			get { return current; }
 			set
 			{
-				float v = value < minValue ? minValue : value > maxValue ? maxValue : value;
+				float v = value < 0 ? 0 : value > maxValue ? maxValue : value;
 				if (v == current) return;
 				current = v;
 				onValueChanged.Invoke(v);
