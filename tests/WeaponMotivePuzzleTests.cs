@@ -122,13 +122,14 @@ public class WeaponMotivePuzzleTests
 		using var play = new Play("Lord Marple", 2);
 		var mm = Open(play, "CaseFile4", out _);
 		Go(play, mm.crimeSceneName);
-		string[] qualities = mm.Weapons.Select(t => t.GetComponent<Weapon>()).First(w => w.isMurderWeapon).quality;
+		Weapon weapon = mm.Weapons.Select(t => t.GetComponent<Weapon>()).First(w => w.isMurderWeapon);
+		string[] qualities = weapon.quality;
 		string said = "it must have been " + qualities[0] + ", " + qualities[1] + " and " + qualities[2] + ".";
 		Assert.Contains(said, Examine(play, "deadBody"));
 		Assert.Single(mm.Weapons.Take(9), t => qualities.All(q => t.GetComponent<Weapon>().quality.Contains(q)));
 		// The weapon's own examination text names the qualities the body tells.
-		Go(play, mm.Weapons.Select(t => t.GetComponent<Weapon>()).First(w => w.isMurderWeapon).currentRoom);
-		string text = Examine(play, mm.murderWeaponName).Split('|')[0];
+		Go(play, weapon.currentRoom);
+		string text = Examine(play, weapon.name).Split('|')[0];
 		Assert.All(qualities, q => Assert.Contains(q, text));
 		Assert.Contains(AlibiSpeech(mm), Accuse(play, mm));
 	}
