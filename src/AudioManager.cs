@@ -46,20 +46,19 @@ public class AudioManager : MonoBehaviour
     {
         // Turns the event name into the ID that ExecuteActionOnEvent expects.
         uint myEvent = AkSoundEngine.GetIDFromString(eventName);
-        // The fade time is assigned to 1000 inside the call, so this value is passed to Wwise
-        // whatever the caller gives.
-        AkSoundEngine.ExecuteActionOnEvent(myEvent, AkActionOnEventType.AkActionOnEventType_Stop, gameObject, fadeOut = 1000, AkCurveInterpolation.AkCurveInterpolation_Sine);
+        // A null object applies the action to the event on every object it was posted on.
+        AkSoundEngine.ExecuteActionOnEvent(myEvent, AkActionOnEventType.AkActionOnEventType_Stop, null, fadeOut, AkCurveInterpolation.AkCurveInterpolation_Sine);
     }
 
     public void PauseEvent(string eventName, int fadeOut)
     {
         uint myEvent = AkSoundEngine.GetIDFromString(eventName);
-        AkSoundEngine.ExecuteActionOnEvent(myEvent, AkActionOnEventType.AkActionOnEventType_Pause, gameObject, fadeOut = 1000, AkCurveInterpolation.AkCurveInterpolation_Sine);
+        AkSoundEngine.ExecuteActionOnEvent(myEvent, AkActionOnEventType.AkActionOnEventType_Pause, null, fadeOut, AkCurveInterpolation.AkCurveInterpolation_Sine);
     }
 
     public void ResumeEvent(string eventName, int fadeOut)
     {
         uint myEvent = AkSoundEngine.GetIDFromString(eventName);
-        AkSoundEngine.ExecuteActionOnEvent(myEvent, AkActionOnEventType.AkActionOnEventType_Resume, gameObject, fadeOut = 1000, AkCurveInterpolation.AkCurveInterpolation_Sine);
+        AkSoundEngine.ExecuteActionOnEvent(myEvent, AkActionOnEventType.AkActionOnEventType_Resume, null, fadeOut, AkCurveInterpolation.AkCurveInterpolation_Sine);
     }
 }

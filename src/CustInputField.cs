@@ -343,8 +343,9 @@ public class CustInputField : MonoBehaviour {
 			// An empty string, rather than null, is what the non-empty checks elsewhere in this
 			// class treat as "no custom name".
 			GameDataScript.characterBname = string.Empty;
-			// Only the typed title is cleared; the typed surname text is left as it is.
+			// The typed title and surname are cleared, so the placeholders show again.
 			titleText.text = string.Empty;
+			surnameText.text = string.Empty;
 			// These placeholders restore each suspect's default name. They need to match the
 			// defaults set in the scene, or a reset will show a different name than a fresh start.
 			titlePlaceHolder.text = "Ambassador";
@@ -354,6 +355,7 @@ public class CustInputField : MonoBehaviour {
 			PlayerPrefs.DeleteKey ("SuspectCname");
 			GameDataScript.characterCname = string.Empty;
 			titleText.text = string.Empty;
+			surnameText.text = string.Empty;
 			titlePlaceHolder.text = "Frau";
 			surnamePlaceHolder.text = "Spillz";
 		}
@@ -361,6 +363,7 @@ public class CustInputField : MonoBehaviour {
 			PlayerPrefs.DeleteKey ("SuspectDname");
 			GameDataScript.characterDname = string.Empty;
 			titleText.text = string.Empty;
+			surnameText.text = string.Empty;
 			titlePlaceHolder.text = "Heiress";
 			surnamePlaceHolder.text = "Von Pinch";
 		}
@@ -368,6 +371,7 @@ public class CustInputField : MonoBehaviour {
 			PlayerPrefs.DeleteKey ("SuspectEname");
 			GameDataScript.characterEname = string.Empty;
 			titleText.text = string.Empty;
+			surnameText.text = string.Empty;
 			titlePlaceHolder.text = "Master";
 			surnamePlaceHolder.text = "Percy";
 		}
@@ -375,6 +379,7 @@ public class CustInputField : MonoBehaviour {
 			PlayerPrefs.DeleteKey ("SuspectFname");
 			GameDataScript.characterFname = string.Empty;
 			titleText.text = string.Empty;
+			surnameText.text = string.Empty;
 			titlePlaceHolder.text = "Doctor";
 			surnamePlaceHolder.text = "Weiner";
 		}
@@ -382,6 +387,7 @@ public class CustInputField : MonoBehaviour {
 			PlayerPrefs.DeleteKey ("SuspectHname");
 			GameDataScript.characterHname = string.Empty;
 			titleText.text = string.Empty;
+			surnameText.text = string.Empty;
 			titlePlaceHolder.text = "Madame";
 			surnamePlaceHolder.text = "Dreary";
 		}
@@ -389,6 +395,7 @@ public class CustInputField : MonoBehaviour {
 			PlayerPrefs.DeleteKey ("SuspectIname");
 			GameDataScript.characterIname = string.Empty;
 			titleText.text = string.Empty;
+			surnameText.text = string.Empty;
 			titlePlaceHolder.text = "Don";
 			surnamePlaceHolder.text = "Amore";
 		}
@@ -396,6 +403,7 @@ public class CustInputField : MonoBehaviour {
 			PlayerPrefs.DeleteKey ("SuspectKname");
 			GameDataScript.characterKname = string.Empty;
 			titleText.text = string.Empty;
+			surnameText.text = string.Empty;
 			titlePlaceHolder.text = "Rector";
 			surnamePlaceHolder.text = "Qualms";
 		}
@@ -403,6 +411,7 @@ public class CustInputField : MonoBehaviour {
 			PlayerPrefs.DeleteKey ("SuspectMname");
 			GameDataScript.characterMname = string.Empty;
 			titleText.text = string.Empty;
+			surnameText.text = string.Empty;
 			titlePlaceHolder.text = "Princess";
 			surnamePlaceHolder.text = "Lam";
 		}
@@ -410,6 +419,7 @@ public class CustInputField : MonoBehaviour {
 			PlayerPrefs.DeleteKey ("SuspectNname");
 			GameDataScript.characterNname = string.Empty;
 			titleText.text = string.Empty;
+			surnameText.text = string.Empty;
 			titlePlaceHolder.text = "Major";
 			surnamePlaceHolder.text = "Thomas";
 		}
@@ -417,6 +427,7 @@ public class CustInputField : MonoBehaviour {
 			PlayerPrefs.DeleteKey ("SuspectOname");
 			GameDataScript.characterOname = string.Empty;
 			titleText.text = string.Empty;
+			surnameText.text = string.Empty;
 			titlePlaceHolder.text = "Lt.";
 			surnamePlaceHolder.text = "Stoutheart";
 		}
@@ -424,6 +435,7 @@ public class CustInputField : MonoBehaviour {
 			PlayerPrefs.DeleteKey ("SuspectPname");
 			GameDataScript.characterPname = string.Empty;
 			titleText.text = string.Empty;
+			surnameText.text = string.Empty;
 			titlePlaceHolder.text = "Airman";
 			surnamePlaceHolder.text = "Penelope";
 		}
@@ -431,6 +443,7 @@ public class CustInputField : MonoBehaviour {
 			PlayerPrefs.DeleteKey ("SuspectQname");
 			GameDataScript.characterQname = string.Empty;
 			titleText.text = string.Empty;
+			surnameText.text = string.Empty;
 			titlePlaceHolder.text = "Lord";
 			surnamePlaceHolder.text = "Plaidington";
 		}
@@ -438,6 +451,7 @@ public class CustInputField : MonoBehaviour {
 			PlayerPrefs.DeleteKey ("SuspectSname");
 			GameDataScript.characterSname = string.Empty;
 			titleText.text = string.Empty;
+			surnameText.text = string.Empty;
 			titlePlaceHolder.text = "Ward";
 			surnamePlaceHolder.text = "Constance";
 		}
@@ -445,6 +459,7 @@ public class CustInputField : MonoBehaviour {
 			PlayerPrefs.DeleteKey ("SuspectTname");
 			GameDataScript.characterTname = string.Empty;
 			titleText.text = string.Empty;
+			surnameText.text = string.Empty;
 			titlePlaceHolder.text = "Diva";
 			surnamePlaceHolder.text = "LaVoix";
 		}

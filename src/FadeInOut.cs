@@ -49,6 +49,7 @@ public class FadeInOut : MonoBehaviour {
 				m_CurrentScreenOverlayColor = m_TargetScreenOverlayColor;
 				SetScreenOverlayColor(m_CurrentScreenOverlayColor);
 				m_DeltaColor = new Color(0.0f, 0.0f, 0.0f, 0.0f);
+				finishedFading = true;
 			}
 			// Otherwise, gradually change the color. 
 			else {
@@ -62,7 +63,7 @@ public class FadeInOut : MonoBehaviour {
 		if (m_CurrentScreenOverlayColor.a > 0.0f) {
 			// Lower GUI.depth draws on top, so -1000 keeps the overlay above other OnGUI output.
 			GUI.depth = m_FadeGUIDepth;
-			GUI.Label(new Rect(-10, -10, Screen.width-275, Screen.height+10), m_FadeTexture, m_BackgroundStyle);
+			GUI.Label(new Rect(-10, -10, Screen.width+10, Screen.height+10), m_FadeTexture, m_BackgroundStyle);
 		}
 	}
 	
@@ -89,7 +90,7 @@ public class FadeInOut : MonoBehaviour {
 			m_DeltaColor = (m_TargetScreenOverlayColor - m_CurrentScreenOverlayColor) / fadeDuration;
 		}   
 		
-		if(newScreenOverlayColor == m_TargetScreenOverlayColor)
+		if(newScreenOverlayColor == m_CurrentScreenOverlayColor)
 		finishedFading = true;
 	}
 }

@@ -179,6 +179,9 @@ public class GameDataScript : MonoBehaviour {
 		if (characterTname==null){ characterTname = string.Empty; }
 
 
+		// Reset before counting, so a second load of this scene does not add to the total.
+		AchievementsUnlocked = 0;
+
 		//calculate total number of achievements
 		if(TutorialAchievement > 0)
 			AchievementsUnlocked += 1;
@@ -203,6 +206,8 @@ public class GameDataScript : MonoBehaviour {
 		if(AllMansionsAchievement > 0)
 			AchievementsUnlocked += 1;
 		if(ChristmasPartyAchievement > 0)
+			AchievementsUnlocked += 1;
+		if(BoxingDayPartyAchievement > 0)
 			AchievementsUnlocked += 1;
 	}
 	
@@ -262,6 +267,8 @@ public class GameDataScript : MonoBehaviour {
 		if(AllMansionsAchievement > 0)
 			AchievementsUnlocked += 1;
 		if(ChristmasPartyAchievement > 0)
+			AchievementsUnlocked += 1;
+		if(BoxingDayPartyAchievement > 0)
 			AchievementsUnlocked += 1;
 
 	}

@@ -101,6 +101,8 @@ public class GameEndScript : MonoBehaviour {
         else
         {
             shake = 0f;
+            // At rest the camera sits where the jitter is centred.
+            MainCamera.transform.localPosition = new Vector3(0f, 0f, -20F);
         }
     }
 
@@ -336,13 +338,13 @@ public class GameEndScript : MonoBehaviour {
     }
 
     /// <summary>
-    /// fadeOut and fadeIn are started in the same frame, and both write alpha and the curtain
-    /// colour every step. Which one ends up winning is not set by the order of these calls alone.
+    /// fadeOut and fadeIn share alpha, so the room changes and fadeIn starts only once fadeOut has
+    /// finished.
     /// </summary>
     IEnumerator MurdererEscapesPart2() {
         gameOver = true;
 
-        StartCoroutine(fadeOut());
+        yield return StartCoroutine(fadeOut());
 
         frontHall.SetActive(true);
 
@@ -440,7 +442,7 @@ public class GameEndScript : MonoBehaviour {
 
         gameOver = true;
 
-        StartCoroutine(fadeOut());
+        yield return StartCoroutine(fadeOut());
 
         billiardRoom.SetActive(true);
 

@@ -418,7 +418,7 @@ public class UIMenuScript : MonoBehaviour
         {
             Application.LoadLevel("Map");
         }
-        if (GameDataScript.mobileUI)
+        else if (GameDataScript.mobileUI)
         {
             Application.LoadLevel("mobileMap");
         }

@@ -91,8 +91,10 @@ public class MenuTests
 		string screen = play.Do("click Customize", "look");
 		Assert.Contains("SuspectBTitlePlaceholder: Count", screen);
 		Assert.Contains("SuspectBSurnamePlaceholder: Dracula", screen);
-		screen = play.Do("click ResetSuspects", "look");
+		screen = play.Do("type SuspectBSurname Dracula", "click ResetSuspects", "look");
 		Assert.Contains("SuspectBSurnamePlaceholder: Woo", screen);
+		Assert.DoesNotContain("SuspectBSurname: Dracula", screen);
+		play.Do("type SuspectBTitle Count", "click SaveSuspects");
 		Assert.Equal("", PlayerPrefs.GetString("SuspectBname"));
 	}
 
@@ -104,12 +106,13 @@ public class MenuTests
 		PlayerPrefs.SetInt("partiesAttended", 12);
 		PlayerPrefs.SetInt("FiveCaseAchievement", 1);
 		PlayerPrefs.SetInt("VisitEveryRoomAchievement", 1);
+		PlayerPrefs.SetInt("BoxingDayPartyAchievement", 1);
 		play.ToMenu();
 		string wall = play.Do("click Achievements", "look");
 		Assert.Contains("AchievementHeader: Lord Marple's Wall of Fame:", wall);
 		Assert.Contains("CompletedCases: 7", wall);
 		Assert.Contains("AttendedParties: 12", wall);
-		Assert.Contains("AchievementsCount: 2 of 12", wall);
+		Assert.Contains("AchievementsCount: 3 of 12", wall);
 		Assert.Contains("Five Cases Solved", wall);
 		Assert.Contains("Searched Every Room", wall);
 		Assert.DoesNotContain("Tutorial Completed", wall);
