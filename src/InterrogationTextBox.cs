@@ -145,7 +145,7 @@ public class InterrogationTextBox : MonoBehaviour {
 				TextBox.SetActive(true);
 				textUp = true;
 			}
-			if(randNum > 1){
+			else{
 				alibiText = true;
 				textOn = false;
 				stormOff = false;
@@ -202,7 +202,7 @@ public class InterrogationTextBox : MonoBehaviour {
 				TextBox.SetActive(true);
 				textUp = true;
 			}
-			if(randNum > 1){
+			else{
 				weaponText = true;
 				textOn = false;
 				stormOff = false;
@@ -286,7 +286,7 @@ public class InterrogationTextBox : MonoBehaviour {
 				TextBox.SetActive(true);
 				textUp = true;
 			}
-			if(randNum > 1){
+			else{
 				motiveText = true;
 				// Empty motive testimony gets a random filler line and a "no information" notebook
 				// entry, as for the weapon.
@@ -335,6 +335,7 @@ public class InterrogationTextBox : MonoBehaviour {
 					}
 					motiveNotebookData = suspectName + " has no information on the motive.\n\n";
 				}
+				setTextBoxPosition();
 				text.text = motiveTestimony;
 				TextBox.SetActive(true);
 				textUp = true;

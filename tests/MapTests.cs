@@ -112,6 +112,19 @@ public class MapTests
 		Assert.NotEqual(room, witness.currentRoom);
 		Assert.Contains(new[] { witness.stormOffText0, witness.stormOffText1, witness.stormOffText2 }, t => answer.Contains("InterrogationText: " + t));
 		Assert.DoesNotContain(witness.name, Clickable(play.Look()));
+
+		// Whichever question it is, a storm-off shows the storm line and the suspect leaves, also when the line drawn is the third.
+		int stormSeed = Enumerable.Range(0, 1000).First(seed => { Random.InitState(seed); return Random.Range(0, 9) <= 1 && Random.Range(0, 3) == 2; });
+		foreach (string question in new[] { "Alibi", "Weapon", "Motive" })
+		{
+			room = witness.currentRoom;
+			play.Do("click EstateMap");
+			Enter(play, room);
+			play.Do("click " + witness.name);
+			Random.InitState(stormSeed);
+			Assert.Contains("InterrogationText: " + witness.stormOffText2, play.Do("click " + question, "look", "click InterrogationBox", "wait 1"));
+			Assert.NotEqual(room, witness.currentRoom);
+		}
 	}
 
 	[Fact]
