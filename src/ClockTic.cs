@@ -393,7 +393,7 @@ public class ClockTic : MonoBehaviour {
 			{
 				if(currentRoom == "Study" || currentRoom == "Parlour" )
 				{
-					audioManager.PlayEvent ("Play_SFX_ClockGong", rightRoomObj.gameObject);
+					audioManager.PlayEvent ("Play_SFX_ClockGong", leftRoomObj.gameObject);
 				}
 				else
 					audioManager.PlayEvent ("Play_SFX_ClockGong", rightRoomObj.gameObject);
@@ -459,9 +459,9 @@ public class ClockTic : MonoBehaviour {
 				if(mysteryManager.suspects[i].GetComponent<Character>().isDead == false)
 				{
 					
-					// The int overload of Random.Range excludes its max, so the last entry in
-					// Rooms is never picked.
-					mysteryManager.suspects[i].GetComponent<Character>().currentRoom = mysteryManager.Rooms[Random.Range(0, mysteryManager.Rooms.Count - 1)].GetComponent<Room>().name;
+					// The int overload of Random.Range excludes its max, so Count reaches the last
+					// entry in Rooms.
+					mysteryManager.suspects[i].GetComponent<Character>().currentRoom = mysteryManager.Rooms[Random.Range(0, mysteryManager.Rooms.Count)].GetComponent<Room>().name;
 				}
 
 			}

@@ -45,9 +45,9 @@ public class DetectiveManager : MonoBehaviour {
 			newRoom = police.currentRoom; // force loop
 			while (newRoom == police.currentRoom){
 
-				// The integer Random.Range excludes its upper bound, so the values are 0 to 7,
-				// picking among eight rooms.
-				var rand = Random.Range (0, 8);
+				// The integer Random.Range excludes its upper bound, so the values are 0 to 8,
+				// picking among nine rooms.
+				var rand = Random.Range (0, 9);
 				if (rand == 0){
 					newRoom = "Billiard Room";
 				}

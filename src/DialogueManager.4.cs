@@ -101,11 +101,11 @@ public partial class DialogueManager : MonoBehaviour
         }
 
         // The integer Random.Range excludes its maximum. With 5 suspects, for example, this draws
-        // an index from 0 to 3.
-        mysteryManager.suspects[Random.Range(0, (mysteryManager.suspects.Count - 1))].GetComponent<Character>().weaponQuality = weaponMotive1;
-        // This draw is independent of the line above. If it lands on the same suspect,
-        // weaponMotive2 overwrites weaponMotive1 and only one suspect ends up holding a quality.
-        mysteryManager.suspects[Random.Range(0, (mysteryManager.suspects.Count - 1))].GetComponent<Character>().weaponQuality = weaponMotive2;
+        // an index from 0 to 4.
+        int firstHerring = Random.Range(0, mysteryManager.suspects.Count);
+        mysteryManager.suspects[firstHerring].GetComponent<Character>().weaponQuality = weaponMotive1;
+        // The second suspect is drawn from the others, so two suspects hold a quality.
+        mysteryManager.suspects[(firstHerring + Random.Range(1, mysteryManager.suspects.Count)) % mysteryManager.suspects.Count].GetComponent<Character>().weaponQuality = weaponMotive2;
 
         // Every suspect passes through this loop. Only those holding a quality get new testimony
         // and notebook text, but all of them are re-wrapped at the bottom.

@@ -983,7 +983,7 @@ public class ExaminationTextBox : MonoBehaviour
 
 					else
 					{
-						examinationText = "Examining the body, you notice a conspicuous stain on "+gameManager.victimPronoun+"'s clothing.";
+						examinationText = "Examining the body, you notice a conspicuous stain on "+gameManager.victimName+"'s clothing.";
 					}
 
 					examinationNotebookData = "A beverage stain was found on "+gameManager.victimName+"'s body.\n\n";
@@ -1119,8 +1119,8 @@ public class ExaminationTextBox : MonoBehaviour
 
 			parentObject = GameObject.Find("deadBody2");
 
-			// The second and third victim branches accept whichever extra body exists, trying
-			// deadBody2 first.
+			// The second and third victim branches accept whichever extra body exists, each trying
+			// its own body first.
 			if(parentObject==null)
 			{
 				parentObject = GameObject.Find("deadBody3");
@@ -1162,11 +1162,11 @@ public class ExaminationTextBox : MonoBehaviour
 			CarriageReturn(examinationText, examinationText.Length);
 			examinationText = newLine;
 
-			parentObject = GameObject.Find("deadBody2");
+			parentObject = GameObject.Find("deadBody3");
 
 			if(parentObject==null)
 			{
-				parentObject = GameObject.Find("deadBody3");
+				parentObject = GameObject.Find("deadBody2");
 			}
 
 			BloodStains bloodStains = parentObject.GetComponent<BloodStains>();
@@ -1844,9 +1844,11 @@ public class ExaminationTextBox : MonoBehaviour
 				tutorialScript.FTUE();
 			}
 			// While the tutorial is pointing at the notebook, the clock and click flags are left
-			// untouched. The box still closes below.
+			// untouched. The box still closes.
 			if(GameDataScript.tutorial && tutorialScript.notebookBeingReferenced == true)
 			{
+				TextBox.SetActive(false);
+				gameObject.SetActive(false);
 				return;
 			}
 			if(examiningWeapon)

@@ -222,6 +222,7 @@ public class Police : MonoBehaviour {
 			  
 				policeX -= 0.03f;
 			}	
+			gameObject.transform.position = new Vector3 (policeTarget, gameObject.transform.position.y, gameObject.transform.position.z);
 
 	}
 

@@ -128,14 +128,14 @@ public class Room : MonoBehaviour {
 	}
 
 	void OnEnable () {
+		// Looked up again because OnEnable can run before Start has cached these, even during the
+		// intro, when the underscore below still plays.
+		audio = GameObject.Find("AudioManager");
+		audioManager = audio.GetComponent ("AudioManager") as AudioManager;
 		// While the intro object exists, room audio and the passage are skipped, since rooms can
 		// be enabled before the game starts.
 		if(GameObject.Find ("GameIntroObject") == null) {
 			#region audio stuff
-			// Looked up again because OnEnable can run before Start has cached these.
-			audio = GameObject.Find("AudioManager");
-			audioManager = audio.GetComponent ("AudioManager") as AudioManager;
-			
 			currentRoomObj = GameObject.Find ("CurrentRoom");
 			leftRoomObj = GameObject.Find ("LeftRoom");
 			rightRoomObj = GameObject.Find ("RightRoom");
@@ -152,8 +152,7 @@ public class Room : MonoBehaviour {
 				secretPassageObject.SetActive (true);
 			}
 		}
-		// This runs even during the intro; if OnEnable fires before audioManager was ever found, a
-		// non-empty underscore throws.
+		// This runs even during the intro.
 		if (underscoring != string.Empty) {
 			audioManager.PlayEvent ("Play_MUS_"+underscoring, audio); 
 		}

@@ -68,9 +68,9 @@ public class SuspectManager : MonoBehaviour {
 		// Draws again until the room differs from the current one, so the suspect always changes
 		// rooms.
 		while (newRoom == suspectScript.currentRoom) {
-			// The integer Random.Range excludes its max, giving 0 to 7. Rooms needs at least 8
+			// The integer Random.Range excludes its max, giving 0 to 8. Rooms needs at least 9
 			// entries.
-			int randomRoom = Random.Range(0, 8);
+			int randomRoom = Random.Range(0, 9);
 
 			if (randomRoom == 0) {
 				newRoom = mysteryManager.Rooms[0].name;

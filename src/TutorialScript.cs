@@ -370,6 +370,8 @@ public class TutorialScript : MonoBehaviour {
 				clickable.enabled = true;
 				accuseEarly = false;
 				TutTextBox.gameObject.SetActive (true);
+				// Shown at stage 0 too, so the next click goes on to 101.
+				tutorialStage = 100;
 			}
 			if (tutorialStage == 101) {
 				text.text = "Moving about the house will not advance time. However, interrogating suspects and examining objects will. So you will need to carefully consider what you investigate as the puzzles get more challenging.";

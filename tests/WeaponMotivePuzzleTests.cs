@@ -119,7 +119,7 @@ public class WeaponMotivePuzzleTests
 	[Fact]
 	public void CaseFile4TheBodyTellsTheQualitiesOfTheOneWeaponThatHasThem()
 	{
-		using var play = new Play("Lord Marple", 2);
+		using var play = new Play("Lord Marple", 13);
 		var mm = Open(play, "CaseFile4", out _);
 		Go(play, mm.crimeSceneName);
 		Weapon weapon = mm.Weapons.Select(t => t.GetComponent<Weapon>()).First(w => w.isMurderWeapon);
@@ -162,7 +162,7 @@ public class WeaponMotivePuzzleTests
 	[Fact]
 	public void CaseFile9TheWeaponLiesOnTheKillersHandSide()
 	{
-		using var play = new Play("Lord Marple", 5);
+		using var play = new Play("Lord Marple", 11);
 		var mm = Open(play, "CaseFile9", out _);
 		Go(play, mm.crimeSceneName);
 		// The body names the piano wire, not itself.
