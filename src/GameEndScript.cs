@@ -97,12 +97,14 @@ public class GameEndScript : MonoBehaviour {
             // z is forced back to -20 because insideUnitCircle returns a Vector2, which would
             // otherwise leave the camera at z = 0.
             MainCamera.transform.localPosition = new Vector3(MainCamera.transform.localPosition.x,MainCamera.transform.localPosition.y, -20F);
+            // When the shake runs out the camera goes back to rest, where the jitter is centred.
+            if (shake <= 0) {
+                MainCamera.transform.localPosition = new Vector3(0f, 0f, -20F);
+            }
         }
         else
         {
             shake = 0f;
-            // At rest the camera sits where the jitter is centred.
-            MainCamera.transform.localPosition = new Vector3(0f, 0f, -20F);
         }
     }
 
