@@ -131,7 +131,6 @@ public class AccusationScript : MonoBehaviour {
         // who was the murderer? What did they say their alibi was?
         string murdererAlibi = string.Empty;
         string murdererAlibiLocation = string.Empty;
-        string murdererAlibiCharacter = string.Empty;
         string murdererName = string.Empty;
         string murdererHandedness = string.Empty;
         // If more than one character is flagged isMurderer, the last one in the list is used.

@@ -30,7 +30,7 @@ public class BloodStains : MonoBehaviour
         if (!gameManager.accusationState) {
 
             textOn = true;
-            GameObject myTextBox = TextBox as GameObject;
+            GameObject myTextBox = TextBox;
             ExaminationTextBox myTextBoxScript = myTextBox.GetComponent<ExaminationTextBox>();
 
             // The victim flags tell the text box which body is being examined. The first victim is

@@ -163,7 +163,6 @@ public class DetectiveTextBox : MonoBehaviour {
 	private void CarriageReturn(string line, int length){
 		newLine = string.Empty;
 		int lineSize = 30;
-		int lastSpaceLocation = 0;
 		int i = 0;
 
 		// Loops only while a full chunk remains, so the tail end is never broken.
@@ -179,7 +178,6 @@ public class DetectiveTextBox : MonoBehaviour {
 			// Shorter later chunks leave room for the carried-over word fragments, since breaks
 			// fall at spaces and not at chunk edges.
 			lineSize = 25;
-			lastSpaceLocation = lineSize;
 
 
 		}

@@ -6,15 +6,13 @@ public partial class DialogueManager : MonoBehaviour
 	/// <summary>
 	/// Fills in, for every suspect, three storm-off lines, three weapon dodges and three motive
 	/// dodges. The lines are chosen by the suspect's portrait sprite, then each is wrapped for
-	/// display. Names are read at call time, so this must run after the victim, the crime scene and
+	/// display. Names are read at call time, so this must run after the victim and
 	/// the player's first name are set. Running it again rebuilds and rewraps every line from
 	/// scratch.
 	/// </summary>
 	public void SetStormOffDialogue()
 	{
-		// crimeSceneName is read here but none of the lines below use it.
 		string victimName = mysteryManager.victimName;
-		string crimeSceneName = mysteryManager.crimeSceneName;
 		// heShe and himHer are only written when the pronoun is exactly "she" or "he", and the
 		// comparison is case-sensitive. Any other value leaves the fields with whatever they held
 		// before.

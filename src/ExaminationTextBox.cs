@@ -1773,8 +1773,7 @@ public class ExaminationTextBox : MonoBehaviour
 		// victim branches never set it, so they leave whatever value came before.
 		if(examinationNotebookData != string.Empty)
 		{
-			GameObject tempManager = UIManager;
-			UIManagerScript uiManager = tempManager.GetComponent<UIManagerScript>();
+			UIManagerScript uiManager = UIManager.GetComponent<UIManagerScript>();
 			//weapon notes
 			if(examiningWeapon || examiningVictim)
 			{

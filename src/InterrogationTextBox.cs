@@ -432,8 +432,7 @@ public class InterrogationTextBox : MonoBehaviour {
 					tutorialScript.enterRoom = true;
 				}
 				
-				GameObject UIObject = UIManager;
-				UIManagerScript UIScript = UIObject.GetComponent<UIManagerScript>();
+				UIManagerScript UIScript = UIManager.GetComponent<UIManagerScript>();
 				// Contains keeps the same alibi entry from being added to the notebook twice.
 				for(int index = 0; index < UIScript.suspectNotes.Count; index++){
 					if(!UIScript.suspectNotes.Contains(alibiNotebookData)){
@@ -457,8 +456,7 @@ public class InterrogationTextBox : MonoBehaviour {
 					tutorialScript.FTUE();
 				}
 
-				GameObject UIObject = UIManager;
-				UIManagerScript UIScript = UIObject.GetComponent<UIManagerScript>();
+				UIManagerScript UIScript = UIManager.GetComponent<UIManagerScript>();
 				for(int index = 0; index < UIScript.motiveNotes.Count; index++){
 					if(!UIScript.motiveNotes.Contains(motiveNotebookData)){
 						UIScript.motiveNotes.Add(motiveNotebookData);
@@ -479,8 +477,7 @@ public class InterrogationTextBox : MonoBehaviour {
 					tutorialScript.weaponInquired = true;
 					tutorialScript.FTUE();
 				}
-				GameObject UIObject = UIManager;
-				UIManagerScript UIScript = UIObject.GetComponent<UIManagerScript>();
+				UIManagerScript UIScript = UIManager.GetComponent<UIManagerScript>();
 				for(int index = 0; index < UIScript.weaponNotes.Count; index++){
 					if(!UIScript.weaponNotes.Contains(weaponNotebookData)){
 						UIScript.weaponNotes.Add(weaponNotebookData);

@@ -75,8 +75,7 @@ public class Police : MonoBehaviour {
 			this.textOn = true;
 
 
-			GameObject textBox = TextBox;
-			GameTextBoxScript textBoxScript = textBox.GetComponent<GameTextBoxScript>();
+			GameTextBoxScript textBoxScript = TextBox.GetComponent<GameTextBoxScript>();
 			TextBox.SetActive(true);
 
 			textBoxScript.textOn = true;

@@ -83,7 +83,7 @@ public class SecretPassageTextBox : MonoBehaviour {
 	}
 
 	void setTextBoxPosition() {
-		TextBox.gameObject.transform.position = (Vector2)new Vector2 ((Screen.width / 2) - 150, (Screen.height / 2) + 25);
+		TextBox.gameObject.transform.position = new Vector2 ((Screen.width / 2) - 150, (Screen.height / 2) + 25);
 	}
 	
 	void SetExaminationText() {
@@ -104,8 +104,7 @@ public class SecretPassageTextBox : MonoBehaviour {
 	void OnMouseDown() {
 		//Store the examination in UI notebook
 		if(examinationNotebookData != string.Empty) {
-			GameObject uiManagerObject = UIManager;
-			UIManagerScript uiManager = uiManagerObject.GetComponent <UIManagerScript>();
+			UIManagerScript uiManager = UIManager.GetComponent <UIManagerScript>();
 			// Check to see if this text has already been written
 			if(!uiManager.suspectNotes.Contains (examinationNotebookData)) {
 				uiManager.suspectNotes.Add(examinationNotebookData);
@@ -154,7 +153,6 @@ public class SecretPassageTextBox : MonoBehaviour {
 
 		newLine = string.Empty;
 		int chunk = 20;
-		int TEMPchunk = 0;
 		int i = 0;
 		while (i + chunk <= length)
 		{
@@ -163,7 +161,6 @@ public class SecretPassageTextBox : MonoBehaviour {
 			newLine = newLine.Remove(last, 1);
 			newLine = newLine.Insert(last, "\n");
 			i += chunk;
-			TEMPchunk = chunk;
 			chunk = 17;
 		}
 		// Always true after the loop, so the rest of the text is appended without wrapping.

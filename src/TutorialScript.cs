@@ -647,7 +647,6 @@ public class TutorialScript : MonoBehaviour {
 		newLine = string.Empty;
 		// Maximum number of characters on the first line
 		int max = 33;
-		int lastHit = 0;
 		int currHit = 0;
 		// The step becomes 28 only after the first pass, so the first line may be longer than the
 		// rest.
@@ -659,7 +658,6 @@ public class TutorialScript : MonoBehaviour {
 			newLine = newLine.Remove (index, 1);
 			newLine = newLine.Insert (index, "\n");
 			currHit += max;
-			lastHit = max;
 		}
 		// The loop exits only when currHit + max > length, so the remainder is always appended
 		// here, even when it is empty.

@@ -6,9 +6,6 @@ public class WeaponManager : MonoBehaviour
 	// Use this for initialization
 	void Start ()
     {
-        //Search all of the children for weapons
-        Weapon[] weapons = gameObject.GetComponentsInChildren<Weapon>();
-
         //Iterate through all child objects and disable all of them.
         for (int i = 0; i < transform.childCount; i++)
         {
