@@ -358,7 +358,6 @@ public class Character : MonoBehaviour
 
         SpriteRenderer sprite = gameObject.GetComponent<SpriteRenderer>();
         float alpha = 1f;
-        alpha = 1f;
 
         //give the player the chance to see things have changed visibly
 
@@ -390,7 +389,6 @@ public class Character : MonoBehaviour
         }
 
         float alpha = 0f;
-        alpha = 0f;
 
         //give the player the chance to see things have changed visibly
 

@@ -393,7 +393,6 @@ public class InterrogationTextBox : MonoBehaviour {
 		
 		// The suspect name falls back to this GameObject's name.
 		suspectName = name;
-		VOAudio = VOAudio;
 		alibiTestimony = string.Empty;
 		weaponTestimony = string.Empty;
 		weaponDialogue0 = string.Empty;

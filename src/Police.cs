@@ -158,13 +158,12 @@ public class Police : MonoBehaviour {
 
 		float alpha = 1.0f;
 		
-		alpha = 1.0f;
 		// Fades in 0.05 steps every 0.02 s, about 20 steps or roughly 0.4 s.
 		while (alpha > 0.0f) {
 	
 		
 			sprite.color =  new Color(1.0f,1.0f,1.0f, alpha);
-			yield return new WaitForSeconds(0.02f);;
+			yield return new WaitForSeconds(0.02f);
 			
 			alpha -= 0.05f;
 		}
@@ -190,12 +189,11 @@ public class Police : MonoBehaviour {
 		
 		float alpha = 0.0f;
 		
-		alpha = 0.0f;
 		while (alpha < 1.0f) {
 			
 			
 			sprite.color =  new Color(1.0f,1.0f,1.0f, alpha);
-			yield return new WaitForSeconds(0.02f);;
+			yield return new WaitForSeconds(0.02f);
 			
 			alpha += 0.05f;
 		}
@@ -211,13 +209,12 @@ public class Police : MonoBehaviour {
 			// moves him back the same 2 units.
 			float policeTarget = gameObject.transform.position.x-2f;
 				
-			policeX = gameObject.transform.position.x;
 			
 			while (policeX > policeTarget) {
 				
 				gameObject.transform.position = new Vector3 (policeX, gameObject.transform.position.y, gameObject.transform.position.z);		
 
-				yield return new WaitForSeconds(0.01f);;
+				yield return new WaitForSeconds(0.01f);
 			  
 				policeX -= 0.03f;
 			}	
