@@ -172,16 +172,16 @@ public class AccusationScript : MonoBehaviour {
         // stays empty.
         if (gameManager.SuspectPuzzle == 4) // found evidence at rooms for alibis
         {
-            string   resolveMurderer = string.Empty;
+            string murdererEvidence = string.Empty;
             foreach (Transform thisEvidence in gameManager.Evidence)
             {
                 Evidence tempEvidence = thisEvidence.GetComponent<Evidence>();
                 if (tempEvidence.belongsTo == murdererName)
                 {
-                    resolveMurderer = tempEvidence.name;
+                    murdererEvidence = tempEvidence.name;
                 }
             }
-            gameMessage = "You reveal that " + murdererName +" lied about where they were at the time of the murder, proven by the " + resolveMurderer + " left behind in the " + gameManager.crimeSceneName + ".";
+            gameMessage = "You reveal that " + murdererName +" lied about where they were at the time of the murder, proven by the " + murdererEvidence + " left behind in the " + gameManager.crimeSceneName + ".";
         }
         if (gameManager.SuspectPuzzle == 6) // refute testimony murderer
         {
@@ -200,17 +200,17 @@ public class AccusationScript : MonoBehaviour {
             }
             if (gameManager.puzzleOption == 1)
             {
-                string eveObserver = string.Empty;
+                string observerName = string.Empty;
                 foreach (Transform thisSuspect in gameManager.suspects)
                 {
                     Character observer = thisSuspect.GetComponent<Character>();
                     // The literal "observer" marks the witness who gave false testimony.
                     if (observer.alibi == "observer")
                     {
-                        eveObserver = observer.name;
+                        observerName = observer.name;
                     }
                 }
-                gameMessage = "You elaborate and describe how the murderer needed an alibi. So " + murdererName + " convinced " + eveObserver + " to lie and testify that they heard " + murdererName + " with " + murdererAlibi + " in the next room.";
+                gameMessage = "You elaborate and describe how the murderer needed an alibi. So " + murdererName + " convinced " + observerName + " to lie and testify that they heard " + murdererName + " with " + murdererAlibi + " in the next room.";
             }
         }
         if (gameManager.SuspectPuzzle == 7) // footprint riddle murderer
@@ -775,15 +775,15 @@ public class AccusationScript : MonoBehaviour {
         // check also depends on confessionText being empty beforehand.
         if (confessionText == string.Empty)
         {
-            int randonRand = UnityEngine.Random.Range(0, 8);
-            if (randonRand == 0) { confessionText = GameDataScript.playerFirstName + ", what is this all about? "; }
-            if (randonRand == 1) { confessionText = "But, this is nonsense. I didn't do it."; }
-            if (randonRand == 2) { confessionText = "That's a lie!"; }
-            if (randonRand == 3) { confessionText = "What?! That's absurd."; }
-            if (randonRand == 4) { confessionText = "Me?! That's laughable. It wasn't me!"; }
-            if (randonRand == 5) { confessionText = "Me? Kill " + gameManager.victimName + "? That's rediculous!"; }
-            if (randonRand == 6) { confessionText = "That's absurd. I told you, I didn't do it."; }
-            if (randonRand == 7) { confessionText = "I swear to you, " + GameDataScript.playerFirstName + ". It wasn't me!"; }
+            int randomNumber = UnityEngine.Random.Range(0, 8);
+            if (randomNumber == 0) { confessionText = GameDataScript.playerFirstName + ", what is this all about? "; }
+            if (randomNumber == 1) { confessionText = "But, this is nonsense. I didn't do it."; }
+            if (randomNumber == 2) { confessionText = "That's a lie!"; }
+            if (randomNumber == 3) { confessionText = "What?! That's absurd."; }
+            if (randomNumber == 4) { confessionText = "Me?! That's laughable. It wasn't me!"; }
+            if (randomNumber == 5) { confessionText = "Me? Kill " + gameManager.victimName + "? That's rediculous!"; }
+            if (randomNumber == 6) { confessionText = "That's absurd. I told you, I didn't do it."; }
+            if (randomNumber == 7) { confessionText = "I swear to you, " + GameDataScript.playerFirstName + ". It wasn't me!"; }
             CarriageReturn(confessionText, confessionText.Length);
             confessionText = newLine;
         }
@@ -808,21 +808,19 @@ public class AccusationScript : MonoBehaviour {
     /// </summary>
     private void CarriageReturn(string line, int length) {
         newLine = string.Empty;
-        int counter = 33;
-        int prevCounter = 0;
+        int chunkLength = 33;
         int i = 0;
-        // The increment sets counter to 28 after the first pass, giving the shorter later lines.
-        for (; i + counter <= length; counter = 28)
+        // The increment sets chunkLength to 28 after the first pass, giving the shorter later lines.
+        for (; i + chunkLength <= length; chunkLength = 28)
         {
-            newLine += line.Substring(i, counter);
+            newLine += line.Substring(i, chunkLength);
             int idx = newLine.LastIndexOf(" ");
             newLine = newLine.Remove(idx, 1);
             newLine = newLine.Insert(idx, "\n");
-            i += counter;
-            prevCounter = counter;
+            i += chunkLength;
         }
         // This is always true once the loop ends, so the tail is always appended.
-        if (i + counter > length)
+        if (i + chunkLength > length)
         {
             newLine = newLine + line.Substring(i);
         }

@@ -53,10 +53,9 @@ public class BloodStains : MonoBehaviour
             myTextBoxScript.textOn = true;
             myTextBoxScript.objectName = name;
             myTextBoxScript.examinationText = examinationText;
-            // The box is placed at the object's own position, not at the mouse cursor, despite the
-            // variable name.
-            Vector2 mousePosition = transform.position;
-            myTextBoxScript.transform.position = mousePosition;
+            // The box is placed at the object's own position, not at the mouse cursor.
+            Vector2 textPosition = transform.position;
+            myTextBoxScript.transform.position = textPosition;
         }
     }
 

@@ -291,51 +291,51 @@ public class Character : MonoBehaviour
     /// </summary>
     public void StormOff()
     {
-        string tempString = currentRoom;
+        string newRoom = currentRoom;
         // Loops until a different room is drawn. Rooms needs at least two distinct names, or this
         // never ends.
-        while (currentRoom == tempString) {
+        while (currentRoom == newRoom) {
             // Range(0, 8) with integers returns 0 to 7, so j is never 8.
             int j = UnityEngine.Random.Range(0, 8);
             if (j == 0)
             {
-                tempString = gameManager.Rooms[0].name;
+                newRoom = gameManager.Rooms[0].name;
             }
             if (j == 1)
             {
-                tempString = gameManager.Rooms[1].name;
+                newRoom = gameManager.Rooms[1].name;
             }
             if (j == 2)
             {
-                tempString = gameManager.Rooms[2].name;
+                newRoom = gameManager.Rooms[2].name;
             }
             if (j == 3)
             {
-                tempString = gameManager.Rooms[3].name;
+                newRoom = gameManager.Rooms[3].name;
             }
             if (j == 4)
             {
-                tempString = gameManager.Rooms[4].name;
+                newRoom = gameManager.Rooms[4].name;
             }
             if (j == 5)
             {
-                tempString = gameManager.Rooms[5].name;
+                newRoom = gameManager.Rooms[5].name;
             }
             if (j == 6)
             {
-                tempString = gameManager.Rooms[6].name;
+                newRoom = gameManager.Rooms[6].name;
             }
             if (j == 7)
             {
-                tempString = gameManager.Rooms[7].name;
+                newRoom = gameManager.Rooms[7].name;
             }
             if (j == 8)
             {
-                tempString = gameManager.Rooms[8].name;
+                newRoom = gameManager.Rooms[8].name;
             }
         }
 
-        currentRoom = tempString;
+        currentRoom = newRoom;
         // fadeRoom follows the new room so the suspect is shown there after leaving.
         fadeRoom = currentRoom;
 
@@ -439,12 +439,12 @@ public class Character : MonoBehaviour
     /// </summary>
     public void MurdererDenial()
     {
-        GameObject myTextBox = TextBox as GameObject;
+        GameObject myTextBox = TextBox;
         InterrogationTextBox myTextBoxScript = myTextBox.GetComponent<InterrogationTextBox>();
 
         myTextBox.SetActive(true);
-        Vector2 mousePosition = transform.position;
-        myTextBoxScript.transform.position = mousePosition;
+        Vector2 textPosition = transform.position;
+        myTextBoxScript.transform.position = textPosition;
 
         if (ward)
         {
@@ -464,12 +464,12 @@ public class Character : MonoBehaviour
     public void MurdererConfession()
     {
         // Opens the box with the confession text and plays the collective gasp.
-        GameObject myTextBox = TextBox as GameObject;
+        GameObject myTextBox = TextBox;
         InterrogationTextBox myTextBoxScript = myTextBox.GetComponent<InterrogationTextBox>();
 
         myTextBox.SetActive(true);
-        Vector2 mousePosition = transform.position;
-        myTextBoxScript.transform.position = mousePosition;
+        Vector2 textPosition = transform.position;
+        myTextBoxScript.transform.position = textPosition;
 
         if (ward)
         {
@@ -510,18 +510,18 @@ public class Character : MonoBehaviour
     {
         // The monologue is skipped when the player has been killed.
         if (!endGame.playerIsDead) {
-            GameObject myTextBox = TextBox as GameObject;
+            GameObject myTextBox = TextBox;
             InterrogationTextBox myTextBoxScript = myTextBox.GetComponent<InterrogationTextBox>();
 
             myTextBox.SetActive(true);
-            Vector2 mousePosition = transform.position;
+            Vector2 textPosition = transform.position;
 
             if (ward)
             {
                 myTextBoxScript.ward = true;
             }
 
-            myTextBoxScript.transform.position = mousePosition;
+            myTextBoxScript.transform.position = textPosition;
             myTextBoxScript.monologuing = true;
             myTextBoxScript.dialogueTextOn = true;
             myTextBoxScript.boxPosition = suspectPosition;

@@ -522,19 +522,19 @@ public class ClockTic : MonoBehaviour {
 			int percent = Random.Range(0, 9);
 			if (percent <= percentOfEnd) 
 			{
-				// flies is 0 to 7. That gives murder 3 in 8, police 3 in 8, and escape 2 in 8.
-				int flies = Random.Range(0, 8);
-				if(flies < 3)
+				// endingRoll is 0 to 7. That gives murder 3 in 8, police 3 in 8, and escape 2 in 8.
+				int endingRoll = Random.Range(0, 8);
+				if(endingRoll < 3)
 				{
 					gameEndScript.PlayerIsMurdered();
 					gameOver = true;
 				}
-				if(flies >= 3 && flies < 6)
+				if(endingRoll >= 3 && endingRoll < 6)
 				{
 					gameEndScript.PoliceArrive();
 					gameOver = true;
 				}
-				if(flies >= 6)
+				if(endingRoll >= 6)
 				{
 					gameEndScript.MurdererEscapes();
 					gameOver = true;

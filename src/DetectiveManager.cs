@@ -81,9 +81,9 @@ public class DetectiveManager : MonoBehaviour {
 		}
 		// Only the first object tagged "Room" is compared, and that object's name has to match the
 		// room strings above exactly.
-		GameObject go5 = GameObject.FindGameObjectWithTag ("Room");
-		Room room5 = go5.GetComponent <Room> ();
-		if (police.currentRoom == room5.name) {
+		GameObject thisRoom = GameObject.FindGameObjectWithTag ("Room");
+		Room roomScript = thisRoom.GetComponent <Room> ();
+		if (police.currentRoom == roomScript.name) {
 			police.enterRoom = true;
 		}
 			

@@ -17,95 +17,95 @@ public partial class DialogueManager : MonoBehaviour
 
         // Both start empty on purpose. The loop below treats an empty weaponQuality as "not a red
         // herring" and leaves that suspect's testimony text alone.
-        string weaponMotive1 = string.Empty;
-        string weaponMotive2 = string.Empty;
+        string firstQuality = string.Empty;
+        string secondQuality = string.Empty;
 
         // The integer overload of Random.Range excludes its upper bound, so this yields 0 to 6.
-        // Each value maps to exactly one of the seven qualities below, so weaponMotive1 is never
+        // Each value maps to exactly one of the seven qualities below, so firstQuality is never
         // left empty.
-        int motiveRandom = Random.Range(0, 7);
+        int qualityRoll = Random.Range(0, 7);
 
-        if (motiveRandom == 0)
+        if (qualityRoll == 0)
         {
-            weaponMotive1 = "heavy";
+            firstQuality = "heavy";
         }
 
-        if (motiveRandom == 1)
+        if (qualityRoll == 1)
         {
-            weaponMotive1 = "light";
+            firstQuality = "light";
         }
 
-        if (motiveRandom == 2)
+        if (qualityRoll == 2)
         {
-            weaponMotive1 = "small";
+            firstQuality = "small";
         }
 
-        if (motiveRandom == 3)
+        if (qualityRoll == 3)
         {
-            weaponMotive1 = "large";
+            firstQuality = "large";
         }
 
-        if (motiveRandom == 4)
+        if (qualityRoll == 4)
         {
-            weaponMotive1 = "strong";
+            firstQuality = "strong";
         }
 
-        if (motiveRandom == 5)
+        if (qualityRoll == 5)
         {
-            weaponMotive1 = "metal";
+            firstQuality = "metal";
         }
 
-        if (motiveRandom == 6)
+        if (qualityRoll == 6)
         {
-            weaponMotive1 = "sharp";
+            firstQuality = "sharp";
         }
 
 
         // This is drawn independently of the first roll, so both red herrings can claim the same
         // quality.
-        motiveRandom = Random.Range(0, 7);
+        qualityRoll = Random.Range(0, 7);
 
-        if (motiveRandom == 0)
+        if (qualityRoll == 0)
         {
-            weaponMotive2 = "heavy";
+            secondQuality = "heavy";
         }
 
-        if (motiveRandom == 1)
+        if (qualityRoll == 1)
         {
-            weaponMotive2 = "light";
+            secondQuality = "light";
         }
 
-        if (motiveRandom == 2)
+        if (qualityRoll == 2)
         {
-            weaponMotive2 = "small";
+            secondQuality = "small";
         }
 
-        if (motiveRandom == 3)
+        if (qualityRoll == 3)
         {
-            weaponMotive2 = "large";
+            secondQuality = "large";
         }
 
-        if (motiveRandom == 4)
+        if (qualityRoll == 4)
         {
-            weaponMotive2 = "strong";
+            secondQuality = "strong";
         }
 
-        if (motiveRandom == 5)
+        if (qualityRoll == 5)
         {
-            weaponMotive2 = "metal";
+            secondQuality = "metal";
         }
 
-        if (motiveRandom == 6)
+        if (qualityRoll == 6)
         {
-            weaponMotive2 = "sharp";
+            secondQuality = "sharp";
         }
 
         // The integer Random.Range excludes its maximum. With 5 suspects, for example, this draws
         // an index from 0 to 4.
         int firstHerring = Random.Range(0, mysteryManager.suspects.Count);
-        mysteryManager.suspects[firstHerring].GetComponent<Character>().weaponQuality = weaponMotive1;
+        mysteryManager.suspects[firstHerring].GetComponent<Character>().weaponQuality = firstQuality;
         // The second suspect is drawn from the others, so two suspects hold a quality.
-        mysteryManager.suspects[(firstHerring + Random.Range(1, mysteryManager.suspects.Count)) % mysteryManager.suspects.Count].GetComponent<Character>().weaponQuality = weaponMotive2;
+        mysteryManager.suspects[(firstHerring + Random.Range(1, mysteryManager.suspects.Count)) % mysteryManager.suspects.Count].GetComponent<Character>().weaponQuality = secondQuality;
 
         // Every suspect passes through this loop. Only those holding a quality get new testimony
         // and notebook text, but all of them are re-wrapped at the bottom.
@@ -477,23 +477,23 @@ public partial class DialogueManager : MonoBehaviour
         // Cleared here because the += below would otherwise append onto the previous character's
         // text.
         newLine = string.Empty;
-        int consoleput = 30;
+        int chunk = 30;
         int s = 0;
         // The loop update sets the width to 25 only after the first pass, which is why only the
         // opening chunk is 30 characters wide.
-        for (; s + consoleput <= length; consoleput = 25)
+        for (; s + chunk <= length; chunk = 25)
         {
-            newLine += line.Substring(s, consoleput);
+            newLine += line.Substring(s, chunk);
             // The search runs over all of newLine, not just the new chunk. It finds the newest
             // space, which lies in the latest chunk only if that chunk contains one.
             int space = newLine.LastIndexOf(" ");
             newLine = newLine.Remove(space, 1);
             newLine = newLine.Insert(space, "\n");
-            s += consoleput;
+            s += chunk;
         }
         // This always holds once the loop has ended. When s equals length, the substring is empty
         // and nothing is added.
-        if (s + consoleput > length)
+        if (s + chunk > length)
             {
                 newLine += line.Substring(s);
             }

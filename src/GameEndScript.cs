@@ -531,11 +531,11 @@ public class GameEndScript : MonoBehaviour {
     /// </summary>
     void CarriageReturn(string line, int length) {
         newLine = string.Empty;
-        int length1 = 30;
+        int chunkLength = 30;
         int j = 0;
 
-        for (; j + length1 <= length; length1 = 25) {
-            newLine += line.Substring(j, length1);
+        for (; j + chunkLength <= length; chunkLength = 25) {
+            newLine += line.Substring(j, chunkLength);
 
             // The search covers the whole of newLine, not just the newest chunk. Once earlier
             // spaces have become newlines, the last space found is still inside the current chunk.
@@ -544,11 +544,11 @@ public class GameEndScript : MonoBehaviour {
             newLine = newLine.Remove(index, 1);
             newLine = newLine.Insert(index, "\n");
 
-            j += length1;
+            j += chunkLength;
         }
 
         // After the loop this condition always holds, so the tail from j is always appended.
-        if (j + length1 > length) {
+        if (j + chunkLength > length) {
             newLine += line.Substring(j);
         }
     }

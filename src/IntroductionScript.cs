@@ -765,26 +765,26 @@ public class IntroductionScript : MonoBehaviour
         // The result goes into the newLine field, not a return value, so callers must read newLine
         // right after each call before the next call clears it.
         newLine = string.Empty;
-        int sSize = 33;
+        int chunkLength = 33;
         int i = 0;
         // Only whole chunks are wrapped. Any remainder shorter than a chunk is appended as is, so
         // a short tail never gets a break even if it holds spaces.
-        while (i + sSize <= length)
+        while (i + chunkLength <= length)
         {
-            newLine += line.Substring(i, sSize);
+            newLine += line.Substring(i, chunkLength);
             // LastIndexOf runs on all of newLine, not just the new chunk. If the new chunk has no
             // space, the search falls back to a space in an earlier chunk or returns -1, and
             // Remove(-1, 1) throws.
-            int hyphen = newLine.LastIndexOf(" ");
-            newLine = newLine.Remove(hyphen, 1);
-            newLine = newLine.Insert(hyphen, "\n");
-            i += sSize;
+            int index = newLine.LastIndexOf(" ");
+            newLine = newLine.Remove(index, 1);
+            newLine = newLine.Insert(index, "\n");
+            i += chunkLength;
             // The first pass used 33, and every later chunk is 28 characters.
-            sSize = 28;
+            chunkLength = 28;
         }
         // After the loop this test always holds, so the remaining substring from i is always
         // appended, and it may be empty.
-        if (i + sSize > length)
+        if (i + chunkLength > length)
         {
             newLine += line.Substring(i);
         }

@@ -1304,7 +1304,6 @@ public class RecapScript : MonoBehaviour {
 	void CarriageReturn(string line, int length) {
 		newLine = string.Empty;
 		int tabNum = 40;
-		int lastTab = 0;
 		int i;
 		
 		// Every pass after the first uses 37 characters, because setting tabNum is the loop's
@@ -1314,14 +1313,13 @@ public class RecapScript : MonoBehaviour {
 			newLine = newLine + line.Substring(i, tabNum);
 			// The search covers all of newLine, not just the chunk just added, so the break lands
 			// on the last space written so far.
-			int currentLength = newLine.LastIndexOf(" ");
+			int lastSpaceIndex = newLine.LastIndexOf(" ");
 			// The space is swapped for the line break rather than having a break added, so the
 			// wrapped text keeps the same character count.
-			newLine = newLine.Remove(currentLength, 1);
-			newLine = newLine.Insert(currentLength, "\n");
+			newLine = newLine.Remove(lastSpaceIndex, 1);
+			newLine = newLine.Insert(lastSpaceIndex, "\n");
 			// The index moves by the full chunk width, whatever position the break was placed at.
 			i = i + tabNum; 
-			lastTab = tabNum;
 		}
 		// if we don't need to, we don't execute
 		if(i + tabNum > length)

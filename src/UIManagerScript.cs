@@ -426,9 +426,9 @@ public class UIManagerScript : MonoBehaviour{
 				
 				foreach(Transform weapon in Weapons){
 
-					Weapon weaponweapon = weapon.GetComponent<Weapon>();
+					Weapon weaponData = weapon.GetComponent<Weapon>();
 
-					if(weaponweapon.currentRoom == room.GetComponent<Room>().name){
+					if(weaponData.currentRoom == room.GetComponent<Room>().name){
 
 						weapon.gameObject.SetActive(true);
 					}
@@ -437,9 +437,9 @@ public class UIManagerScript : MonoBehaviour{
 
 				foreach (Transform evidence in Evidence){
 
-					Evidence evidenceEvidence = evidence.GetComponent<Evidence>();
+					Evidence evidenceData = evidence.GetComponent<Evidence>();
 
-					if (evidenceEvidence.currentRoom == room.GetComponent<Room>().name){
+					if (evidenceData.currentRoom == room.GetComponent<Room>().name){
 
 						evidence.gameObject.SetActive(true);
 					}
@@ -448,9 +448,9 @@ public class UIManagerScript : MonoBehaviour{
 
 				foreach (Transform evidence in MotiveEvidence){
 
-					Evidence evidenceEvidence = evidence.GetComponent<Evidence>();
+					Evidence evidenceData = evidence.GetComponent<Evidence>();
 
-					if (evidenceEvidence.currentRoom == room.GetComponent<Room>().name){
+					if (evidenceData.currentRoom == room.GetComponent<Room>().name){
 
 						evidence.gameObject.SetActive(true);
 					}
@@ -582,38 +582,38 @@ public class UIManagerScript : MonoBehaviour{
 		
 		for(int i = 0; i < Motives.Count; i++){
 			
-			Motive motives = Motives[i].GetComponent<Motive>();
+			Motive motive = Motives[i].GetComponent<Motive>();
 			
 			
 			if(i == 0){
-				motive01Button.text = motives.name;}
+				motive01Button.text = motive.name;}
 			if(i == 0){
-				motive01StrikeThrough.text = motives.name;}
+				motive01StrikeThrough.text = motive.name;}
 
 			if(i == 1){
-				motive02Button.text = motives.name;}
+				motive02Button.text = motive.name;}
 			if(i == 1){
-				motive02StrikeThrough.text = motives.name;}
+				motive02StrikeThrough.text = motive.name;}
 
 			if(i == 2){
-				motive03Button.text = motives.name;}
+				motive03Button.text = motive.name;}
 			if(i == 2){
-				motive03StrikeThrough.text = motives.name;}
+				motive03StrikeThrough.text = motive.name;}
 
 			if(i == 3){
-				motive04Button.text = motives.name;}
+				motive04Button.text = motive.name;}
 			if(i == 3){
-				motive04StrikeThrough.text = motives.name;}
+				motive04StrikeThrough.text = motive.name;}
 			
 			if(i == 4){
-				motive05Button.text = motives.name;}
+				motive05Button.text = motive.name;}
 			if(i == 4){
-				motive05StrikeThrough.text = motives.name;}
+				motive05StrikeThrough.text = motive.name;}
 			
 			if(i == 5){
-				motive06Button.text = motives.name;}
+				motive06Button.text = motive.name;}
 			if(i == 5){
-				motive06StrikeThrough.text = motives.name;}
+				motive06StrikeThrough.text = motive.name;}
 		}
 		
 	}
