@@ -82,7 +82,7 @@ public class IntroductionScript : MonoBehaviour
         // bodyLocation is only written here and in Start. This script never reads it or applies it
         // to a transform.
         bodyLocation = VictimDead.transform.position;
-        bodyLocation.x = 4.15f;
+        bodyLocation.x = objectLocation;
         print(deadBodySprite.sprite);
         print(victimDeadSprite.sprite);
         
